@@ -20,7 +20,10 @@ namespace Cep.Ekr.App
             {
                 // Null when the ProgID is not registered; the null-conditional chain then yields
                 // null and the check below reports a mismatch instead of throwing.
-                string ekrInterfaceRegistered = Type.GetTypeFromProgID("Lorbenia.Cep.Ekr.Interface.Communication")?.Assembly?.GetName()?.Version?.ToString();
+                // Mono has no COM registry and throws NotImplementedException: treated as not registered.
+                Type ekrInterfaceType = null;
+                try { ekrInterfaceType = Type.GetTypeFromProgID("Lorbenia.Cep.Ekr.Interface.Communication"); } catch (NotImplementedException) { }
+                string ekrInterfaceRegistered = ekrInterfaceType?.Assembly?.GetName()?.Version?.ToString();
                 // First throws if this assembly does not reference Lorbenia.Cep.Ekr.Interface, which
                 // lands in the outer catch and the form is never shown.
                 string ekrInterfaceToUse = Assembly.GetExecutingAssembly().GetReferencedAssemblies().First(x => x.Name == "Lorbenia.Cep.Ekr.Interface").Version?.ToString();

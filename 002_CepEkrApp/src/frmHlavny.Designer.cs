@@ -607,7 +607,8 @@ namespace Cep.Ekr.App
             // ribbonPage
             // 
             this.ribbonPage.Groups.AddRange(new DevExpress.XtraBars.Ribbon.RibbonPageGroup[] {
-            this.ribbonPageGroup1});
+            this.ribbonPageGroup1,
+            this.rpgOstatne});
             this.ribbonPage.MergeOrder = 4;
             this.ribbonPage.Name = "ribbonPage";
             this.ribbonPage.Text = "Main";
@@ -639,6 +640,9 @@ namespace Cep.Ekr.App
             // 
             // rpgOstatne
             // 
+            this.rpgOstatne.ItemLinks.Add(this.bsiExport);
+            this.rpgOstatne.ItemLinks.Add(this.bsiImport);
+            this.rpgOstatne.ItemLinks.Add(this.bbiUkoncit, true);
             this.rpgOstatne.Name = "rpgOstatne";
             this.rpgOstatne.Text = "Ostatné";
             // 

@@ -570,6 +570,15 @@ namespace Cep.Ekr.App
         }
 
         /// <summary>
+        /// Neprečítané zásielky sú zobrazené tučným písmom, kým ich detail nebol otvorený.
+        /// </summary>
+        private void gvMain_RowStyle(object sender, DevExpress.XtraGrid.Views.Grid.RowStyleEventArgs e)
+        {
+            if (gvMain.GetRowCellValue(e.RowHandle, colIsRead) is bool isRead && !isRead)
+                e.Appearance.Font = new System.Drawing.Font(gcMain.Font, System.Drawing.FontStyle.Bold);
+        }
+
+        /// <summary>
         /// Otvorí detail pre zásielku(-y)
         /// </summary>
         private async void openDetail()
