@@ -227,7 +227,7 @@ namespace Cep.Ekr.App
                     // preskoč ak nedokonĺa overovanie novej verzie
                 }
 
-                MainDialog.bsCaption.Caption = string.Format("Cep.Ekr.App (Lorbenia.Cep.Ekr.Interface: {0}, Prostredie: {1}, Užívateľ: {2}){3}", version.ToString().Replace(".0", string.Empty), Admin.ConfigParameters.Environment, Program.PrihlasenyUzivatel_CEP ?? Program.PrihlasenyUzivatel_eCommerce ?? "neprihlásený", networkEnviroment);
+                MainDialog.bsCaption.Caption = string.Format("Cep.Ekr.App (Lorbenia.Cep.Ekr.Interface: {0}, Prostredie: {1}, Užívateľ: {2}){3}", version.ToString(3), Admin.ConfigParameters.Environment, Program.PrihlasenyUzivatel_CEP ?? Program.PrihlasenyUzivatel_eCommerce ?? "neprihlásený", networkEnviroment);
             }
             catch (Exception ex)
             {
