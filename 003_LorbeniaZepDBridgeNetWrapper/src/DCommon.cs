@@ -257,7 +257,7 @@ namespace Lorbenia.Zep.DBridgeNet.Wrapper {
             // If the Path element is missing, SelectSingleNode returns null and the resulting
             // exception ends Deploy with -10. Forward slashes become backslashes before the
             // existence check.
-            var path = xmlDoc.SelectSingleNode("install:Installation/install:Path", nsmgr).InnerText.Replace("/", "\\");
+            var path = xmlDoc.SelectSingleNode("install:Installation/install:Path", nsmgr).InnerText.Replace("/", Path.DirectorySeparatorChar.ToString());
             if (!File.Exists(path)) {
                 errorMessage += $"Lorbenia.Zep.DBridgeNet.Deploy: Umiestnenie aplikacie D.Launcher nie je platné: '{path}'" + Environment.NewLine;
                 isInitialized = false;
@@ -393,7 +393,7 @@ namespace Lorbenia.Zep.DBridgeNet.Wrapper {
                         case "hello":
                             var launchRpcCls = new RpcNamedParamsObject();
                             launchRpcCls.Method = "dlauncher.launch";
-                            var par = new NamedParameterDict<string, object>();
+                            var par = new Dictionary<string, object>();
                             par["url"] = appUrl;
                             launchRpcCls.Params = par;
                             launcherWebSocket.Send(RpcProcessor.RpcMsgNamedParamsGenerator(launchRpcCls));

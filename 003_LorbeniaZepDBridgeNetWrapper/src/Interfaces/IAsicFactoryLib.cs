@@ -1,4 +1,4 @@
-using DSigXadesExtender;
+using static Lorbenia.Zep.DBridgeNet.Wrapper.DSigXadesExtender;
 using System;
 
 namespace Lorbenia.Zep.DBridgeNet.Wrapper.Interfaces

@@ -11,6 +11,8 @@ namespace Lorbenia.Zep.DBridgeNet.Wrapper.Interfaces
     {
         String GetErrorMessage();
 
+        int Initialize();
+
         int Sign(String signatureId, String digestAlgUri, String signaturePolicyIdentifier);
 
         int Sign11(String signatureId, String digestAlgUri, String signaturePolicyIdentifier,

@@ -1,7 +1,7 @@
 using System;
 using System.Reflection;
 using Lorbenia.Zep.DBridgeNet.Wrapper.Interfaces;
-using DSigXadesExtender.AsicFactoryLib;
+using static Lorbenia.Zep.DBridgeNet.Wrapper.DSigXadesExtender.AsicFactoryLib;
 
 
 

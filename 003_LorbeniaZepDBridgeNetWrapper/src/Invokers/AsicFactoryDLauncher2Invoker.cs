@@ -2,7 +2,7 @@ using Lorbenia.Zep.DBridgeNet.Wrapper.Utils;
 using Lorbenia.Zep.DBridgeNet.Wrapper.Interfaces;
 using Lorbenia.Zep.DBridge2Net;
 using Lorbenia.Zep.DBridge2Net.Data;
-using DSigXadesExtender.AsicFactoryLib;
+using static Lorbenia.Zep.DBridgeNet.Wrapper.DSigXadesExtender.AsicFactoryLib;
 
 
 namespace Lorbenia.Zep.DBridgeNet.Wrapper.Invokers

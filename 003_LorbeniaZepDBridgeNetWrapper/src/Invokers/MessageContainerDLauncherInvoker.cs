@@ -1,7 +1,7 @@
-using DSigXadesExtender;
-using DSigXadesExtender.AsicFactoryLib;
-using DSigXadesExtender.MessageContainerLib;
-using DSigXadesExtender.ExtenderLib;
+using static Lorbenia.Zep.DBridgeNet.Wrapper.DSigXadesExtender;
+using static Lorbenia.Zep.DBridgeNet.Wrapper.DSigXadesExtender.AsicFactoryLib;
+using static Lorbenia.Zep.DBridgeNet.Wrapper.DSigXadesExtender.MessageContainerLib;
+using static Lorbenia.Zep.DBridgeNet.Wrapper.DSigXadesExtender.ExtenderLib;
 using Lorbenia.Zep.DBridgeNet.Wrapper.Utils;
 using Lorbenia.Zep.DBridgeNet.Wrapper.Interfaces;
 

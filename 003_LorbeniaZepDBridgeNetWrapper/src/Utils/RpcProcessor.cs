@@ -23,7 +23,7 @@ namespace Lorbenia.Zep.DBridgeNet.Wrapper.Utils
 
         internal static RpcNamedParamsObject RpcNamedParamsMessageParser(string jsonRpcMessage)
         {
-            DataContractJsonSerializer jsonSerializer = new DataContractJsonSerializer(typeof(RpcNamedParamsObject));
+            DataContractJsonSerializer jsonSerializer = new DataContractJsonSerializer(typeof(RpcNamedParamsObject), new DataContractJsonSerializerSettings { UseSimpleDictionaryFormat = true });
             MemoryStream jsonStream = new MemoryStream(Encoding.UTF8.GetBytes(jsonRpcMessage));
 
             return jsonSerializer.ReadObject(jsonStream) as RpcNamedParamsObject;
@@ -42,7 +42,7 @@ namespace Lorbenia.Zep.DBridgeNet.Wrapper.Utils
 
         internal static string RpcMsgNamedParamsGenerator(RpcNamedParamsObject rpc)
         {
-            DataContractJsonSerializer jsonSerializer = new DataContractJsonSerializer(typeof(RpcNamedParamsObject));
+            DataContractJsonSerializer jsonSerializer = new DataContractJsonSerializer(typeof(RpcNamedParamsObject), new DataContractJsonSerializerSettings { UseSimpleDictionaryFormat = true });
             using (MemoryStream jsonStream = new MemoryStream())
             {
                 jsonSerializer.WriteObject(jsonStream, rpc);
@@ -104,7 +104,7 @@ namespace Lorbenia.Zep.DBridgeNet.Wrapper.Utils
         public string Method;
 
         [DataMember(Name = "params", EmitDefaultValue = false, Order = 3)]
-        public NamedParameterDict<string, object> Params;
+        public Dictionary<string, object> Params;
 
         [DataMember(Name = "id", Order = 4)]
         public object Id;
