@@ -10,6 +10,7 @@ using System.Xml.Linq;
 using Lorbenia.Cep.Ekr.Interface.Config;
 using Lorbenia.Cep.Ekr.Interface.OutputClass;
 using Lorbenia.Cep.Ekr.Interface.Utils;
+using Lorbenia.Zep.DBridgeNet.Wrapper.DSigXades;
 
 namespace Lorbenia.Cep.Ekr.Interface.Communication
 {
@@ -41,8 +42,16 @@ namespace Lorbenia.Cep.Ekr.Interface.Communication
 
         public string ErrorMessage { get; private set; }
 
-        /// <summary>Prepares the client: the data folder must be usable.</summary>
-        public bool Initialize(bool initialize) => Run(() => { Directory.CreateDirectory(ConfigStore.DataFolder); });
+        XadesSig signer;
+
+        /// <summary>Prepares the client: the data folder must be usable and the signing library deployed and initialized.</summary>
+        public bool Initialize(bool initialize) => Run(() =>
+        {
+            Directory.CreateDirectory(ConfigStore.DataFolder);
+            signer?.Finalize();
+            signer = new XadesSig();
+            if (signer.Deploy() != 0 || signer.Initialize() != 0) throw new Exception(signer.GetErrorMessage());
+        });
 
         #region Sign-in
         public bool LoginC() => Run(() => { Server.CepUser = "certifikát"; });
@@ -146,8 +155,20 @@ namespace Lorbenia.Cep.Ekr.Interface.Communication
                 try { XDocument.Parse(item.Document); }
                 catch (XmlException ex) { throw new Exception($"Dokument podania nie je platné XML: {ex.Message}"); }
             }
+            Sign(item);
             Server.Store(item);
         });
+
+        /// <summary>Signs the document and the PDF attachments of a submission; the server stores the signed document.</summary>
+        void Sign(Item item)
+        {
+            if (signer == null) throw new Exception("Klient nie je inicializovaný (Initialize).");
+            if (signer.AddXmlObject("Podanie", item.TypeName, item.Document, "", "", "", "", "") != 0
+                || item.Attachments.Any(a => signer.AddPdfObject(a.ID, a.TypeName, a.AttachmentInBase64, "", "", XadesSig.RequiredConformanceLevel.e_None, false) != 0)
+                || signer.Sign("Podpis", XadesSig.SHA256, "") != 0)
+                throw new Exception(signer.GetErrorMessage());
+            item.Document = signer.GetSignedXmlWithEnvelope();
+        }
 
         static bool IsBase64(string text)
         {
