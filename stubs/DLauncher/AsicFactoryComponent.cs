@@ -54,7 +54,10 @@ namespace DLauncher
                     Asic a = Loaded();
                     return Info(Int(args, 0), () => a.Mimetype, () => fileName, () => string.Join("\n", a.DataObjects),
                         () => string.Join("\n", a.XadesFiles.Concat(a.CmsFiles)), () => string.Join("\n", Signers(a)), () => appIdentification);
-                case "joinContainers": return Join(Str(args, 0), Str(args, 1));
+                case "joinContainers":
+                    // Success has no result: the D.Launcher 2 invoker takes any result as the failure code.
+                    Join(Str(args, 0), Str(args, 1));
+                    return null;
                 case "getJoinedAsicB64": return joined ?? throw Error(NotInitialized, "No containers were joined.");
                 default: throw Error(-32601, "Method not found: " + Prefix + "." + method);
             }
@@ -158,7 +161,7 @@ namespace DLauncher
 
         /// <summary>Joins two valid containers of one type: their data objects (the same names must hold the same
         /// data; ASiC-S must hold the same object) and all their signature files, renamed where the names clash.</summary>
-        int Join(string aB64, string bB64)
+        void Join(string aB64, string bB64)
         {
             joined = null;
             byte[] rawA = FromBase64(aB64, "Container A"), rawB = FromBase64(bB64, "Container B");
@@ -194,7 +197,6 @@ namespace DLauncher
             byte[] zip = WriteZip(result);
             Check(ReadZip(zip), zip);
             joined = Convert.ToBase64String(zip);
-            return 0;
         }
 
         static byte[] MergeManifests(byte[] a, byte[] b)

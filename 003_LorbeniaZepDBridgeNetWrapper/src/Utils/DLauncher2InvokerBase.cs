@@ -52,7 +52,8 @@ namespace Lorbenia.Zep.DBridgeNet.Wrapper.Utils {
                 }).Result;
             } catch(AggregateException e) {
                 errorMessage = e.InnerException.Message;
-                if(e.InnerException is AppException) {
+                // The component's error code is the result only where it fits T (int, object).
+                if(e.InnerException is AppException && ((AppException)e.InnerException).GetCode() is T) {
                     return (T)(Object)((AppException)e.InnerException).GetCode();
                 } else {
                     errorMessage = "DLauncher2InvokerBase.InvokeMethod 1: " + e.InnerException.ToString();
