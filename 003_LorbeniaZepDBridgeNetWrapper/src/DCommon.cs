@@ -178,6 +178,7 @@ namespace Lorbenia.Zep.DBridgeNet.Wrapper {
 
                     else if (CurrentPlatform == Platforms.comDotNet) {    //dodatocna kontrola, ci v systeme bezi D.Launcher C# Com a je aktualny
                         List<string> appUrls = getAppUrls(CurrentPlatform);
+                        bool created = true;
 
                         foreach (var item in appUrls)
                             try {
@@ -188,12 +189,12 @@ namespace Lorbenia.Zep.DBridgeNet.Wrapper {
                             } catch {
                                 errorMessage += $"Lorbenia.Zep.DBridgeNet.Deploy: Požadovaný COM komponent nebol nájdený ({(Environment.Is64BitProcess ? "x64" : "x86")}): " + item + Environment.NewLine;
                                 isInitialized = false;
-                                // continue only moves on to the next ProgID in this list, not to
-                                // the next platform.
+                                created = false;
                                 continue;
                             }
 
-                        isConnectionInitialized = true;
+                        // The platform counts only when every ProgID could be created.
+                        isConnectionInitialized = created;
                     }
                 }
 
