@@ -198,7 +198,7 @@ namespace Cep.Ekr.App
                 // so the rest of the status still gets set.
                 try
                 {
-                    int newVersion = 0;
+                    Version newVersion = null;
 
                     string generalVersionContents = null;
 
@@ -214,9 +214,9 @@ namespace Cep.Ekr.App
                         generalVersionContents = cli.DownloadString(uri.AbsoluteUri);
                     }
 
-                    if (!string.IsNullOrEmpty(generalVersionContents) && int.TryParse(generalVersionContents?.Replace(".", "").Replace(" ", ""), out newVersion))
+                    if (!string.IsNullOrEmpty(generalVersionContents) && Version.TryParse(generalVersionContents.Trim(), out newVersion))
                     {
-                        if (newVersion > Convert.ToInt32(version.ToString().Replace(".", "")))
+                        if (newVersion > version)
                         {
                             MainDialog.barNewVersion.Caption = "K dispozícii je novšia verzia " + generalVersionContents + ".";
                         }

@@ -639,7 +639,7 @@ namespace Cep.Ekr.App
         {
             try
             {
-                bbiOtvorit.Enabled = bbiZasielky.Enabled = (bsPodania.Current != null);
+                bbiOtvorit.Enabled = bbiZasielky.Enabled = (bsPodania.Count > 0);
             }
             catch (Exception ex)
             {

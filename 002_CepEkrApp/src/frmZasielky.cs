@@ -309,7 +309,7 @@ namespace Cep.Ekr.App
             {
                 // Open is enabled only while a row is current, so an empty result disables it
                 // again.
-                bbiOtvorit.Enabled = bbiZasielky.Enabled = (bsZasielky.Current != null);
+                bbiOtvorit.Enabled = bbiZasielky.Enabled = (bsZasielky.Count > 0);
             }
             catch (Exception ex)
             {

@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -101,9 +102,15 @@ namespace DevExpress.XtraTabbedMdi
             }
         }
 
+        Form lastActive;
+
         void OnChildActivate(object sender, EventArgs e)
         {
             var active = parent.ActiveMdiChild;
+            // Mono raises no Leave on an MDI child that loses the activation; the app saves its lists there.
+            if (lastActive != null && lastActive != active && !lastActive.IsDisposed)
+                typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lastActive, new object[] { EventArgs.Empty });
+            lastActive = active;
             if (active != null && active.WindowState != FormWindowState.Maximized && active.Visible)
                 active.WindowState = FormWindowState.Maximized;
             if (active != null) { active.FormClosed -= OnChildClosed; active.FormClosed += OnChildClosed; active.TextChanged -= OnChildText; active.TextChanged += OnChildText; }

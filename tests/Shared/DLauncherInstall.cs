@@ -15,11 +15,12 @@ public static class DLauncherInstall
         {
             if (done)
                 return;
-            var root = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            var here = Path.GetDirectoryName(typeof(DLauncherInstall).Assembly.Location);
+            var root = new DirectoryInfo(here);
             while (root != null && !File.Exists(Path.Combine(root.FullName, "Security.sln")))
                 root = root.Parent;
             if (root == null)
-                throw new InvalidOperationException("Security.sln not found above " + AppDomain.CurrentDomain.BaseDirectory);
+                throw new InvalidOperationException("Security.sln not found above " + here);
             var exe = Path.Combine(root.FullName, "stubs", "DLauncher", "bin", "Debug", "net10.0", "dlauncher");
             var start = new ProcessStartInfo(File.Exists(exe) ? exe : exe + ".exe")
             {

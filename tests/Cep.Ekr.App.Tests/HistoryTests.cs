@@ -1,0 +1,249 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraLayout;
+using DevExpress.XtraLayout.Utils;
+using Lorbenia.Cep.Ekr.Interface.Communication;
+using EkrHist = Lorbenia.Cep.Ekr.Interface.EkrHistComService;
+using Ekr2Hist = Lorbenia.Cep.Ekr.Interface.Ekr2HistComService;
+using Xunit;
+
+namespace Cep.Ekr.App.Tests
+{
+    /// <summary>Jobs 7, 8 and 9: sent submissions, received consignments, the MRU lists.</summary>
+    public class HistoryTests
+    {
+        static string Xml(string marker) => $"<Podanie><Hodnota>{marker}</Hodnota></Podanie>";
+
+        /// <summary>A submission accepted by the server (which delivers its unread receipt).</summary>
+        static void Submit(string id, string businessId)
+        {
+            var c = new Communication();
+            c.Initialize(true);
+            Assert.True(c.CreateAndSend("P_MF_OC_0101_v1", id, 0, Xml(businessId), 2, null, businessId), c.ErrorMessage);
+        }
+
+        static T Search<T>(Form form, string list, int count)
+        {
+            var rows = Ui.Get<BindingSource>(form, list);
+            Ui.Click(form, "bbiVyhladat");
+            Ui.WaitFor(() => rows.Count == count);
+            Ui.Settle();
+            return (T)rows.Current;
+        }
+
+        [Fact]
+        public void SentSubmissionsSearchOpenTheDetailAndItsConsignments()
+        {
+            Ui.Run(() =>
+            {
+                var main = Ui.Main();
+                Ui.SignIn(main);
+                string id = Guid.NewGuid().ToString("N");
+                Submit(id, "BP-1-" + id);
+                Submit(id, "BP-2-" + id);
+                Ui.Click(main, "bbiOdoslanePodania");
+                var form = Ui.Child<frmPodania>(main);
+                Ui.Get<MRUEdit>(form, "mruIdentifikator").Text = id;
+                Ui.Get<TextEdit>(form, "teIdentifikatorBiznisPripadu").Text = "BP-2-" + id;
+                var row = Search<EkrHist.RegistrationListDetail>(form, "bsPodania", 1);
+                Assert.Equal("Prijaté", row.RegistrationState);
+
+                Ui.Click(form, "bbiOtvorit");
+                var detail = Ui.Child<frmDetailPodaniaZasielky>(main);
+                Assert.Equal(" Podanie " + row.RegistrationIdentifier, detail.Text);
+                Assert.Contains("BP-2-" + id, Ui.Get<TextBox>(detail, "teDokument").Text);
+
+                form.Activate();
+                Ui.Click(form, "bbiZasielky");
+                var consignments = Ui.Child<frmZasielky>(main);
+                var rows = Ui.Get<BindingSource>(consignments, "bsZasielky");
+                Ui.WaitFor(() => rows.Count == 1);
+                Assert.Equal(row.RegistrationIdentifier, new Communication().ConsignmentGet(((EkrHist.ConsignmentListDetail)rows.Current).ConsignmentIdentifier).RegistrationIdentifier);
+                Ui.NoErrors();
+            });
+        }
+
+        [Fact]
+        public void SentSubmissionsArePaged()
+        {
+            Ui.Run(() =>
+            {
+                var main = Ui.Main();
+                Ui.SignIn(main);
+                string id = Guid.NewGuid().ToString("N");
+                for (int i = 0; i < 21; i++) Submit(id, $"BP-{i}-{id}");
+                Ui.Click(main, "bbiOdoslanePodania");
+                var form = Ui.Child<frmPodania>(main);
+                Ui.Get<MRUEdit>(form, "mruIdentifikator").Text = id;
+                Search<object>(form, "bsPodania", 20);
+                var pager = Ui.Get<ucPager>(form, "ucPager1");
+                Assert.Equal(21, pager.TotalRecords);
+                Ui.Get<Button>(pager, "btnNext").PerformClick();
+                Ui.WaitFor(() => Ui.Get<BindingSource>(form, "bsPodania").Count == 1);
+                Assert.Equal(2, pager.CurrentPage);
+            });
+        }
+
+        [Fact]
+        public void SentSubmissionWithAttachmentsDetailShowsThePdf()
+        {
+            Ui.Run(() =>
+            {
+                var main = Ui.Main();
+                Ui.SignIn(main);
+                string id = Guid.NewGuid().ToString("N");
+                var pdf = Convert.ToBase64String(System.Text.Encoding.ASCII.GetBytes("%PDF-1.4\n1 0 obj <</Type /Page>> endobj\n%%EOF\n"));
+                var c = new Communication();
+                c.Initialize(true);
+                Assert.True(c.CreateAndSendWithAttachments("P_MF_OC_0412_v1", id, 0, 2, "MRN1", "LRN1", "MSG1", null, "BP-" + id,
+                    new[] { new Lorbenia.Cep.Ekr.Interface.OutputClass.Attachment { ID = "ObjectPdf_1", TypeCode = "Invoice", TypeName = "Faktúra", AttachmentInBase64 = pdf } }), c.ErrorMessage);
+                Ui.Click(main, "bbiOdoslanePodaniaPrilohy");
+                var form = Ui.Child<frmPodania>(main);
+                Ui.Get<MRUEdit>(form, "mruIdentifikator").Text = id;
+                Search<object>(form, "bsPodania", 1);
+                Ui.Click(form, "bbiOtvorit");
+                var detail = Ui.Child<frmDetailPodaniaZasielky>(main);
+                var documents = Ui.Get<ListBox>(detail, "lbDokumenty");
+                Assert.Equal(new[] { "Dokument", "ObjectPdf_1 - Faktúra" }, documents.Items.Cast<string>());
+                documents.SelectedIndex = 1;
+                Assert.Equal(LayoutVisibility.Always, Ui.Get<LayoutControlItem>(detail, "lciPdfViewer").Visibility);
+                Assert.Equal(LayoutVisibility.Never, Ui.Get<LayoutControlItem>(detail, "lciDokument").Visibility);
+                Ui.NoErrors();
+            });
+        }
+
+        /// <summary>EKR2 needs the Identifikátor EKR or the delivery URI, and filters by the URI.</summary>
+        [Fact]
+        public void SentSubmissionsEkr2AreFoundByTheDeliveryUri()
+        {
+            Ui.Run(() =>
+            {
+                var main = Ui.Main();
+                Ui.SignIn(main);
+                string id = Guid.NewGuid().ToString("N"), sender = "uri://test/" + id;
+                var c = new Communication();
+                c.Initialize(true);
+                Assert.True(c.CreateAndSendEkr2("P_MF_OC_0101_v2", 0, Xml(id), 2, null, "BP-" + id, null, sender, "uri://sk/fs/colny-urad", null));
+                Ui.Click(main, "bbiOdoslanePodaniaEkr2");
+                var form = Ui.Child<frmPodania>(main);
+                Ui.Click(form, "bbiVyhladat");
+                Ui.Settle();
+                Assert.Equal("Aspoň jedna z hodnôt 'URI štruktúra subjektu pre doručovanie' alebo 'Identifikátor EKR' musí byť zadaná", Ui.Get<MRUEdit>(form, "mruIdentifikator").ErrorText);
+
+                Ui.Get<MRUEdit>(form, "mruStrukturaDorucovania").Text = sender;
+                Assert.Equal("BP-" + id, Search<Ekr2Hist.PodanieExternySystem>(form, "bsPodania", 1).BusinessIdentifier);
+                Ui.NoErrors();
+            });
+        }
+
+        [Fact]
+        public void ReceivedConsignmentsByReadStateOpeningMarksRead()
+        {
+            Ui.Run(() =>
+            {
+                var main = Ui.Main();
+                Ui.SignIn(main);
+                string id = Guid.NewGuid().ToString("N");
+                Submit(id, "BP-" + id);
+                Ui.Click(main, "bbiPrijateZasielky");
+                var form = Ui.Child<frmZasielky>(main);
+                Ui.Get<MRUEdit>(form, "mruIdentifikator").Text = id;
+                var read = Ui.Get<LookUpEdit>(form, "luePrecitana");
+                read.EditValue = "False";
+                var row = Search<EkrHist.ConsignmentListDetail>(form, "bsZasielky", 1);
+                Assert.True(Bold(form));
+
+                Ui.Click(form, "bbiOtvorit");
+                var detail = Ui.Child<frmDetailPodaniaZasielky>(main);
+                Assert.Equal(" Zásielka " + row.ConsignmentIdentifier, detail.Text);
+                Assert.Contains("BP-" + id, Ui.Get<TextBox>(detail, "teDokument").Text);
+
+                form.Activate();
+                Search<object>(form, "bsZasielky", 0);
+                read.EditValue = "True";
+                Assert.Equal(row.ConsignmentIdentifier, Search<EkrHist.ConsignmentListDetail>(form, "bsZasielky", 1).ConsignmentIdentifier);
+                Assert.False(Bold(form));
+                Ui.NoErrors();
+            });
+        }
+
+        /// <summary>The style the grid asks for row 0 (unread rows are bold).</summary>
+        static bool Bold(frmZasielky form)
+        {
+            var e = new RowStyleEventArgs(0);
+            Ui.Call(form, "gvMain_RowStyle", Ui.Get<GridView>(form, "gvMain"), e);
+            return e.Appearance.Font?.Bold == true;
+        }
+
+        [Fact]
+        public void MruListRemembersTheIdentifierSentAcrossRestarts()
+        {
+            string id = Guid.NewGuid().ToString("N");
+            Ui.Run(() =>
+            {
+                var main = Ui.Main();
+                var form = SendTests.OpenSimple(main, "bbiJednoduchePodanie", "P_MF_OC_0101_v1", id, out _);
+                Ui.TypeInto(Ui.Get<MRUEdit>(form, "mruIdentifikatorEkr"), id, Ui.Get<TextEdit>(form, "teEvidencneCislo"));
+                Ui.Click(form, "bbiOdoslat");
+                Ui.WaitFor(() => main.bsStatus.Caption == "Podanie bolo úspešne odoslané.");
+                Ui.Settle();
+            });
+            Ui.Restart();
+            Ui.Run(() =>
+            {
+                var main = Ui.Main();
+                Ui.SignIn(main);
+                Ui.Click(main, "bbiJednoduchePodanie");
+                var form = Ui.Child<frmOdoslatJednoduchePodanie>(main);
+                Assert.Contains(id, Ui.Get<MRUEdit>(form, "mruIdentifikatorEkr").Properties.Items.Cast<object>());
+            });
+        }
+
+        /// <summary>Fault under Mono: the search forms save their MRU lists only on Form.Leave, which Mono never raises for an MDI child.</summary>
+        [Fact]
+        public void MruListOfTheSearchFormIsSavedOnLeavingItsTab()
+        {
+            string id = Guid.NewGuid().ToString("N");
+            Ui.Run(() =>
+            {
+                var main = Ui.Main();
+                Ui.SignIn(main);
+                Ui.Click(main, "bbiOdoslanePodania");
+                var form = Ui.Child<frmPodania>(main);
+                Ui.TypeInto(Ui.Get<MRUEdit>(form, "mruIdentifikator"), id, Ui.Get<TextEdit>(form, "teIdentifikatorBiznisPripadu"));
+                Ui.Click(main, "bbiPrijateZasielky");
+                Ui.Child<frmZasielky>(main);
+            });
+            Ui.Restart();
+            Ui.Run(() =>
+            {
+                var main = Ui.Main();
+                Ui.SignIn(main);
+                Ui.Click(main, "bbiOdoslanePodania");
+                Assert.Contains(id, Ui.Get<MRUEdit>(Ui.Child<frmPodania>(main), "mruIdentifikator").Properties.Items.Cast<object>());
+            });
+        }
+
+        /// <summary>Fault under Mono: binding a result raises ListChanged while BindingSource.Current throws "list position"; the handler shows it.</summary>
+        [Fact]
+        public void SearchResultShowsNoErrorBox()
+        {
+            Ui.Run(() =>
+            {
+                var main = Ui.Main();
+                Ui.SignIn(main);
+                string id = Guid.NewGuid().ToString("N");
+                Submit(id, "BP-" + id);
+                Ui.Click(main, "bbiOdoslanePodania");
+                var form = Ui.Child<frmPodania>(main);
+                Ui.Get<MRUEdit>(form, "mruIdentifikator").Text = id;
+                Search<object>(form, "bsPodania", 1);
+                Assert.Empty(Ui.Messages);
+            });
+        }
+    }
+}
