@@ -15,7 +15,8 @@ public static class DLauncherInstall
         {
             if (done)
                 return;
-            var here = Path.GetDirectoryName(typeof(DLauncherInstall).Assembly.Location);
+            // CodeBase is where the test assembly was built, also when the runner shadow-copies it.
+            var here = Path.GetDirectoryName(new Uri(typeof(DLauncherInstall).Assembly.CodeBase).LocalPath);
             var root = new DirectoryInfo(here);
             while (root != null && !File.Exists(Path.Combine(root.FullName, "Security.sln")))
                 root = root.Parent;
