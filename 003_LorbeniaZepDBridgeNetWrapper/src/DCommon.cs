@@ -256,7 +256,7 @@ namespace Lorbenia.Zep.DBridgeNet.Wrapper {
             nsmgr.AddNamespace("install", installConfigNs);
 
             // If the Path element is missing, SelectSingleNode returns null and the resulting
-            // exception ends Deploy with -10. Forward slashes become backslashes before the
+            // exception ends Deploy with -10. Forward slashes become the platform separator before the
             // existence check.
             var path = xmlDoc.SelectSingleNode("install:Installation/install:Path", nsmgr).InnerText.Replace("/", Path.DirectorySeparatorChar.ToString());
             if (!File.Exists(path)) {
