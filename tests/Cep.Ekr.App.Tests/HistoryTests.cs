@@ -227,23 +227,5 @@ namespace Cep.Ekr.App.Tests
                 Assert.Contains(id, Ui.Get<MRUEdit>(Ui.Child<frmPodania>(main), "mruIdentifikator").Properties.Items.Cast<object>());
             });
         }
-
-        /// <summary>Fault under Mono: binding a result raises ListChanged while BindingSource.Current throws "list position"; the handler shows it.</summary>
-        [Fact]
-        public void SearchResultShowsNoErrorBox()
-        {
-            Ui.Run(() =>
-            {
-                var main = Ui.Main();
-                Ui.SignIn(main);
-                string id = Guid.NewGuid().ToString("N");
-                Submit(id, "BP-" + id);
-                Ui.Click(main, "bbiOdoslanePodania");
-                var form = Ui.Child<frmPodania>(main);
-                Ui.Get<MRUEdit>(form, "mruIdentifikator").Text = id;
-                Search<object>(form, "bsPodania", 1);
-                Assert.Empty(Ui.Messages);
-            });
-        }
     }
 }

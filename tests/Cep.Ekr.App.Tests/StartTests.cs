@@ -41,31 +41,20 @@ namespace Cep.Ekr.App.Tests
             });
         }
 
+        /// <summary>Versions compare part by part: 1.1.0.0 is higher than 1.0.11.0 (not 1100 &lt; 10110).</summary>
         [Fact]
         public void NewVersionNoticeWhenTheVersionFileHoldsAHigherVersion()
         {
             Ui.Run(() =>
             {
-                var file = Ui.File("version.txt", "1.0.12.0");
+                var file = Ui.File("version.txt", "1.1.0.0");
                 Ui.WriteConfig("Test", file);
                 var main = Ui.Main();
-                Assert.Equal("K dispozícii je novšia verzia 1.0.12.0.", main.barNewVersion.Caption);
+                Assert.Equal("K dispozícii je novšia verzia 1.1.0.0.", main.barNewVersion.Caption);
 
                 Ui.File("version.txt", "1.0.11.0");
                 main.NastavStavPrihlasenia();
                 Assert.Null(main.barNewVersion.Caption);
-            });
-        }
-
-        /// <summary>Fault: versions are compared as their digits glued together (1.1.0.0 -> 1100 &lt; 1.0.11.0 -> 10110).</summary>
-        [Fact]
-        public void NewVersionNoticeForAHigherMinorVersion()
-        {
-            Ui.Run(() =>
-            {
-                Ui.WriteConfig("Test", Ui.File("version.txt", "1.1.0.0"));
-                var main = Ui.Main();
-                Assert.Equal("K dispozícii je novšia verzia 1.1.0.0.", main.barNewVersion.Caption);
             });
         }
     }

@@ -169,11 +169,8 @@ namespace Cep.Ekr.App.Tests
             Application.DoEvents();
         }
 
-        /// <summary>
-        /// No error box, except Mono's "list position" that a search raises (BindingSource.Current throws inside the
-        /// ListChanged it raises on binding a result; pinned by HistoryTests.SearchResultShowsNoErrorBox).
-        /// </summary>
-        public static void NoErrors() => Assert.All(Messages, m => Assert.Equal("list position", m));
+        /// <summary>No message box was shown (a search's ListChanged handler, for one, shows its errors in one).</summary>
+        public static void NoErrors() => Assert.Empty(Messages);
 
         /// <summary>What a restart resets: the MRU lists the app keeps in memory.</summary>
         public static void Restart() => typeof(Tools).GetField("clientValues", All).SetValue(null, null);
