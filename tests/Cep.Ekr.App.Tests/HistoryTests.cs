@@ -189,7 +189,7 @@ namespace Cep.Ekr.App.Tests
                 var form = SendTests.OpenSimple(main, "bbiJednoduchePodanie", "P_MF_OC_0101_v1", id, out _);
                 Ui.TypeInto(Ui.Get<MRUEdit>(form, "mruIdentifikatorEkr"), id, Ui.Get<TextEdit>(form, "teEvidencneCislo"));
                 Ui.Click(form, "bbiOdoslat");
-                Ui.WaitFor(() => main.bsStatus.Caption == "Podanie bolo úspešne odoslané.");
+                Ui.WaitFor(() => Ui.Statuses.Contains("Podanie bolo úspešne odoslané."));
                 Ui.Settle();
             });
             Ui.Restart();

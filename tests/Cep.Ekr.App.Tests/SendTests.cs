@@ -40,7 +40,7 @@ namespace Cep.Ekr.App.Tests
                 Assert.Equal(businessId, Ui.Get<TextEdit>(form, "teIdentifikatorBiznisPripadu").Text);
                 Ui.Get<MRUEdit>(form, "mruIdentifikatorEkr").Text = id;
                 Ui.Click(form, "bbiOdoslat");
-                Ui.WaitFor(() => main.bsStatus.Caption == Sent);
+                Ui.WaitFor(() => Ui.Statuses.Contains(Sent));
                 Ui.Settle();
 
                 var c = new Communication();
@@ -67,7 +67,7 @@ namespace Cep.Ekr.App.Tests
                 Ui.Settle();
 
                 Assert.Equal("Povinná položka", Ui.Get<MRUEdit>(form, "mruIdentifikatorEkr").ErrorText);
-                Assert.NotEqual(Sent, main.bsStatus.Caption);
+                Assert.DoesNotContain(Sent, Ui.Statuses);
                 Assert.Empty(new Communication().RegistrationList(null, 0, 2, null, businessId, null, null, null, null, 20, 1, null).RegistrationList.Detail);
             });
         }
@@ -84,7 +84,7 @@ namespace Cep.Ekr.App.Tests
                 Assert.Equal("uri://sk/fs/colny-urad", Ui.Get<TextEdit>(form, "teRecipientID").Text);
                 Ui.Get<MRUEdit>(form, "mruSenderID").Text = sender;
                 Ui.Click(form, "bbiOdoslat");
-                Ui.WaitFor(() => main.bsStatus.Caption == Sent);
+                Ui.WaitFor(() => Ui.Statuses.Contains(Sent));
                 Ui.Settle();
 
                 var c = new Communication();
@@ -141,7 +141,7 @@ namespace Cep.Ekr.App.Tests
                 Ui.Get<BindingSource>(form, "bsPrilohy").Position = 1;
                 Ui.Call(form, "ribeUp_ButtonClick", null, null);
                 Ui.Click(form, "bbiOdoslat");
-                Ui.WaitFor(() => main.bsStatus.Caption == Sent);
+                Ui.WaitFor(() => Ui.Statuses.Contains(Sent));
                 Ui.Settle();
 
                 var c = new Communication();
@@ -167,7 +167,7 @@ namespace Cep.Ekr.App.Tests
                 Ui.Settle();
 
                 Assert.Equal("Nesmie byť presiahnutý limit 14 MB", Ui.Get<LayoutControlItem>(form, "lciPrilohy").OptionsToolTip.IconToolTip);
-                Assert.NotEqual(Sent, main.bsStatus.Caption);
+                Assert.DoesNotContain(Sent, Ui.Statuses);
                 Assert.Empty(new Communication().RegistrationWithAttachmentsList(id, 0, 2, null, null, null, null, null, null, 20, 1, null).RegistrationList.Detail);
             });
         }

@@ -30,6 +30,8 @@ namespace Cep.Ekr.App.Tests
 
         /// <summary>Texts of the message boxes shown (and closed) during the current test.</summary>
         public static readonly List<string> Messages = new List<string>();
+        /// <summary>Every caption the main window's status item showed (a timer clears each one after a while).</summary>
+        public static readonly ConcurrentQueue<string> Statuses = new ConcurrentQueue<string>();
         /// <summary>Answer to a Yes/No message box.</summary>
         public static DialogResult Answer = DialogResult.Yes;
         /// <summary>Paths the next file dialogs choose (one entry per dialog; null cancels).</summary>
@@ -69,7 +71,7 @@ namespace Cep.Ekr.App.Tests
                 {
                     try
                     {
-                        Messages.Clear(); Files.Clear(); Dialogs.Clear(); Answer = DialogResult.Yes;
+                        Messages.Clear(); while (Statuses.TryDequeue(out _)) { } Files.Clear(); Dialogs.Clear(); Answer = DialogResult.Yes;
                         WriteConfig("Test", "");
                         SetUser("PrihlasenyUzivatel_CEP", null); SetUser("PrihlasenyUzivatel_eCommerce", null);
                         new Communication().Logout(); new Communication().LogoutECommerce();
@@ -97,6 +99,7 @@ namespace Cep.Ekr.App.Tests
         public static frmHlavny Main()
         {
             var main = new frmHlavny();
+            typeof(DevExpress.XtraBars.BarItem).GetEvent("Changed", All).AddMethod.Invoke(main.bsStatus, new object[] { (Action)(() => Statuses.Enqueue(main.bsStatus.Caption)) });
             main.Show();
             WaitFor(() => main.bsCaption.Caption?.StartsWith("Cep.Ekr.App (") == true);
             return main;
