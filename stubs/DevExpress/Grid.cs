@@ -115,7 +115,21 @@ namespace DevExpress.XtraGrid
         public object DataSource
         {
             get => dataSource;
-            set { dataSource = value; if (built) Grid.DataSource = value; }
+            set
+            {
+                if (dataSource is BindingSource old) old.DataSourceChanged -= Rebind;
+                dataSource = value;
+                // Mono's DataGridView resolves its columns' bindings once: bind anew when the BindingSource gets another list.
+                if (value is BindingSource bs) bs.DataSourceChanged += Rebind;
+                if (built) Grid.DataSource = value;
+            }
+        }
+
+        void Rebind(object sender, EventArgs e)
+        {
+            if (!built) return;
+            Grid.DataSource = null;
+            Grid.DataSource = dataSource;
         }
         public BaseView MainView
         {

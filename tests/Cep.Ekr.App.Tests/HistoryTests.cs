@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraLayout;
 using DevExpress.XtraLayout.Utils;
 using Lorbenia.Cep.Ekr.Interface.Communication;
@@ -50,7 +49,8 @@ namespace Cep.Ekr.App.Tests
                 Ui.Get<MRUEdit>(form, "mruIdentifikator").Text = id;
                 Ui.Get<TextEdit>(form, "teIdentifikatorBiznisPripadu").Text = "BP-2-" + id;
                 var row = Search<EkrHist.RegistrationListDetail>(form, "bsPodania", 1);
-                Assert.Equal("Prijaté", row.RegistrationState);
+                Assert.Equal(row.RegistrationIdentifier, Ui.Cell(form, "RegistrationIdentifier").text);
+                Assert.Equal("Prijaté", Ui.Cell(form, "RegistrationState").text);
 
                 Ui.Click(form, "bbiOtvorit");
                 var detail = Ui.Child<frmDetailPodaniaZasielky>(main);
@@ -155,7 +155,8 @@ namespace Cep.Ekr.App.Tests
                 var read = Ui.Get<LookUpEdit>(form, "luePrecitana");
                 read.EditValue = "False";
                 var row = Search<EkrHist.ConsignmentListDetail>(form, "bsZasielky", 1);
-                Assert.True(Bold(form));
+                Assert.Equal(row.ConsignmentIdentifier, Ui.Cell(form, "ConsignmentIdentifier").text);
+                Assert.True(Ui.Cell(form, "ConsignmentIdentifier").font.Bold);
 
                 Ui.Click(form, "bbiOtvorit");
                 var detail = Ui.Child<frmDetailPodaniaZasielky>(main);
@@ -165,18 +166,11 @@ namespace Cep.Ekr.App.Tests
                 form.Activate();
                 Search<object>(form, "bsZasielky", 0);
                 read.EditValue = "True";
-                Assert.Equal(row.ConsignmentIdentifier, Search<EkrHist.ConsignmentListDetail>(form, "bsZasielky", 1).ConsignmentIdentifier);
-                Assert.False(Bold(form));
+                Search<object>(form, "bsZasielky", 1);
+                Assert.Equal(row.ConsignmentIdentifier, Ui.Cell(form, "ConsignmentIdentifier").text);
+                Assert.False(Ui.Cell(form, "ConsignmentIdentifier").font.Bold);
                 Ui.NoErrors();
             });
-        }
-
-        /// <summary>The style the grid asks for row 0 (unread rows are bold).</summary>
-        static bool Bold(frmZasielky form)
-        {
-            var e = new RowStyleEventArgs(0);
-            Ui.Call(form, "gvMain_RowStyle", Ui.Get<GridView>(form, "gvMain"), e);
-            return e.Appearance.Font?.Bold == true;
         }
 
         [Fact]

@@ -185,6 +185,17 @@ namespace Cep.Ekr.App.Tests
         public static object Call(object owner, string name, params object[] args) =>
             owner.GetType().GetMethod(name, All).Invoke(owner, args);
 
+        /// <summary>The text and font a history form's grid shows in the row's cell of the field.</summary>
+        public static (string text, System.Drawing.Font font) Cell(Form form, string field, int row = 0)
+        {
+            var grid = Get<DataGridView>(Get<DevExpress.XtraGrid.GridControl>(form, "gcMain"), "Grid");
+            var cell = grid.Rows[row].Cells.Cast<DataGridViewCell>().First(c => c.OwningColumn.DataPropertyName == field);
+            var args = new object[] { cell.Value, row, new DataGridViewCellStyle(cell.InheritedStyle), null, null, DataGridViewDataErrorContexts.Display };
+            var text = typeof(DataGridViewCell).GetMethod("GetFormattedValue", All, null,
+                new[] { typeof(object), typeof(int), typeof(DataGridViewCellStyle).MakeByRefType(), typeof(System.ComponentModel.TypeConverter), typeof(System.ComponentModel.TypeConverter), typeof(DataGridViewDataErrorContexts) }, null).Invoke(cell, args);
+            return (text as string, ((DataGridViewCellStyle)args[2]).Font);
+        }
+
         static void AnswerDialogs()
         {
             foreach (var form in Application.OpenForms.Cast<Form>().ToList())
