@@ -102,20 +102,19 @@ namespace DevExpress.XtraTabbedMdi
             }
         }
 
-        Form lastActive;
-
         void OnChildActivate(object sender, EventArgs e)
         {
             var active = parent.ActiveMdiChild;
-            // Mono raises no Leave on an MDI child that loses the activation; the app saves its lists there.
-            if (lastActive != null && lastActive != active && !lastActive.IsDisposed)
-                typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lastActive, new object[] { EventArgs.Empty });
-            lastActive = active;
             if (active != null && active.WindowState != FormWindowState.Maximized && active.Visible)
                 active.WindowState = FormWindowState.Maximized;
-            if (active != null) { active.FormClosed -= OnChildClosed; active.FormClosed += OnChildClosed; active.TextChanged -= OnChildText; active.TextChanged += OnChildText; }
+            if (active != null) { active.FormClosed -= OnChildClosed; active.FormClosed += OnChildClosed; active.TextChanged -= OnChildText; active.TextChanged += OnChildText; active.Deactivate -= OnChildDeactivate; active.Deactivate += OnChildDeactivate; }
             RefreshStrip();
         }
+
+        // Mono raises no Leave on an MDI child that loses the activation (the app saves its lists there, and the next
+        // child loads them on Activated); it raises Deactivate, before the next child's Activated.
+        void OnChildDeactivate(object sender, EventArgs e) =>
+            typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(sender, new object[] { EventArgs.Empty });
 
         void OnChildClosed(object sender, FormClosedEventArgs e) => parent?.BeginInvoke((Action)RefreshStrip);
         void OnChildText(object sender, EventArgs e) => RefreshStrip();

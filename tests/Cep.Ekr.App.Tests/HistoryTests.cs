@@ -197,18 +197,22 @@ namespace Cep.Ekr.App.Tests
             });
         }
 
-        /// <summary>Fault under Mono: the search forms save their MRU lists only on Form.Leave, which Mono never raises for an MDI child.</summary>
+        /// <summary>Each form loads the shared list on Activated and saves it on Leave: a value typed in the send form and
+        /// one typed in a search form both survive switching forms and a restart.</summary>
         [Fact]
-        public void MruListOfTheSearchFormIsSavedOnLeavingItsTab()
+        public void MruListKeepsValuesTypedInSeveralForms()
         {
-            string id = Guid.NewGuid().ToString("N");
+            string sent = Guid.NewGuid().ToString("N"), searched = Guid.NewGuid().ToString("N");
             Ui.Run(() =>
             {
                 var main = Ui.Main();
                 Ui.SignIn(main);
+                Ui.Click(main, "bbiJednoduchePodanie");
+                var send = Ui.Child<frmOdoslatJednoduchePodanie>(main);
+                Ui.TypeInto(Ui.Get<MRUEdit>(send, "mruIdentifikatorEkr"), sent, Ui.Get<TextEdit>(send, "teEvidencneCislo"));
                 Ui.Click(main, "bbiOdoslanePodania");
                 var form = Ui.Child<frmPodania>(main);
-                Ui.TypeInto(Ui.Get<MRUEdit>(form, "mruIdentifikator"), id, Ui.Get<TextEdit>(form, "teIdentifikatorBiznisPripadu"));
+                Ui.TypeInto(Ui.Get<MRUEdit>(form, "mruIdentifikator"), searched, Ui.Get<TextEdit>(form, "teIdentifikatorBiznisPripadu"));
                 Ui.Click(main, "bbiPrijateZasielky");
                 Ui.Child<frmZasielky>(main);
             });
@@ -218,7 +222,9 @@ namespace Cep.Ekr.App.Tests
                 var main = Ui.Main();
                 Ui.SignIn(main);
                 Ui.Click(main, "bbiOdoslanePodania");
-                Assert.Contains(id, Ui.Get<MRUEdit>(Ui.Child<frmPodania>(main), "mruIdentifikator").Properties.Items.Cast<object>());
+                var items = Ui.Get<MRUEdit>(Ui.Child<frmPodania>(main), "mruIdentifikator").Properties.Items.Cast<object>().ToList();
+                Assert.Contains(sent, items);
+                Assert.Contains(searched, items);
             });
         }
     }
