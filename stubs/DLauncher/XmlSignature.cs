@@ -99,7 +99,7 @@ namespace DLauncher
                         holder.AppendChild(owner.ImportNode(Load(Encoding.UTF8.GetString(o.Content), Rpc.BadObject, o.Id).DocumentElement, true));
                     else
                         holder.InnerText = o.IsText ? Encoding.UTF8.GetString(o.Content) : Convert.ToBase64String(o.Content);
-                    signed.AddObject(new DataObject(o.Id, o.MimeType, o.IsXml || o.IsText ? null : SignedXml.XmlDsigBase64TransformUrl, holder));
+                    signed.AddObject(new DataObject { Id = o.Id, MimeType = o.MimeType, Encoding = o.IsXml || o.IsText ? null : SignedXml.XmlDsigBase64TransformUrl, Data = holder.ChildNodes });
                     reference = new Reference("#" + o.Id);
                     reference.AddTransform(new XmlDsigExcC14NTransform());
                 }

@@ -1,5 +1,7 @@
 using System;
 using System.Linq;
+using System.Security.Cryptography.Xml;
+using System.Xml;
 using Lorbenia.Zep.DBridgeNet.Wrapper.DSigXades;
 using Xunit;
 
@@ -27,6 +29,15 @@ namespace Lorbenia.Zep.DBridgeNet.Wrapper.Tests
                 Assert.Contains("Id=\"signature1\"", signed);
                 foreach (var id in new[] { "form", "pdf", "txt", "png" })
                     Assert.Contains("\"#" + id + "\"", signed);
+                // The signed object holds the form itself, and the signature verifies.
+                var document = new XmlDocument { PreserveWhitespace = true };
+                document.LoadXml(signed);
+                var ns = new XmlNamespaceManager(document.NameTable);
+                ns.AddNamespace("ds", SignedXml.XmlDsigNamespaceUrl);
+                Assert.Equal(Data.FormXml, document.SelectSingleNode("//ds:Object[@Id='form']/*", ns).OuterXml);
+                var check = new SignedXml(document);
+                check.LoadXml((XmlElement)document.SelectSingleNode("//ds:Signature", ns));
+                Assert.True(check.CheckSignature());
                 Assert.Equal(signed, Data.Text(signer.GetSignedXmlWithEnvelopeBase64()));
                 Assert.Contains("CN=D.Launcher stand-in root", signer.GetSignerIdentification());
                 Assert.InRange(signer.GetSigningTime().ToUniversalTime(), DateTime.UtcNow.AddMinutes(-5), DateTime.UtcNow.AddMinutes(5));
