@@ -149,8 +149,7 @@ namespace Lorbenia.Zep.DBridgeNet.Wrapper.Utils
     }
 
     /// <summary>
-    /// Serializes its entries as a JSON object whose member names are the key strings. This is how
-    /// named JSON-RPC params are sent.
+    /// Serializes its entries as a JSON object whose member names are the key strings.
     /// </summary>
     [Serializable]
     internal class NamedParameterDict<K, V> : ISerializable
