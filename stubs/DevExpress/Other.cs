@@ -99,6 +99,7 @@ namespace DevExpress.XtraTabbedMdi
                 var ribbon = parent.Controls.OfType<XtraBars.Ribbon.RibbonControl>().FirstOrDefault();
                 if (ribbon != null) parent.Controls.SetChildIndex(strip, parent.Controls.GetChildIndex(ribbon));
                 parent.MdiChildActivate += OnChildActivate;
+                parent.Controls.OfType<MdiClient>().First().ControlAdded += OnChildAdded;
             }
         }
 
@@ -107,14 +108,32 @@ namespace DevExpress.XtraTabbedMdi
             var active = parent.ActiveMdiChild;
             if (active != null && active.WindowState != FormWindowState.Maximized && active.Visible)
                 active.WindowState = FormWindowState.Maximized;
-            if (active != null) { active.FormClosed -= OnChildClosed; active.FormClosed += OnChildClosed; active.TextChanged -= OnChildText; active.TextChanged += OnChildText; active.Deactivate -= OnChildDeactivate; active.Deactivate += OnChildDeactivate; }
+            if (active != null) { active.FormClosed -= OnChildClosed; active.FormClosed += OnChildClosed; active.TextChanged -= OnChildText; active.TextChanged += OnChildText; }
             RefreshStrip();
         }
 
-        // Mono raises no Leave on an MDI child that loses the activation (the app saves its lists there, and the next
-        // child loads them on Activated); it raises Deactivate, before the next child's Activated.
-        void OnChildDeactivate(object sender, EventArgs e) =>
-            typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(sender, new object[] { EventArgs.Empty });
+        Form lastActive;
+
+        // Mono raises no Leave on an MDI child that loses the activation. The app saves its lists on Leave and loads
+        // them on the next child's Activated, so a handler put ahead of the child's own Activated handlers raises the
+        // previous child's Leave first.
+        void OnChildAdded(object sender, ControlEventArgs e)
+        {
+            if (!(e.Control is Form child)) return;
+            var events = (EventHandlerList)typeof(Component).GetProperty("Events", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(child);
+            var key = typeof(Form).GetField("ActivatedEvent", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var own = events[key];
+            events.RemoveHandler(key, own);
+            events.AddHandler(key, (EventHandler)OnChildActivated);
+            events.AddHandler(key, own);
+        }
+
+        void OnChildActivated(object sender, EventArgs e)
+        {
+            if (lastActive != null && lastActive != sender && !lastActive.IsDisposed)
+                typeof(Control).GetMethod("OnLeave", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lastActive, new object[] { EventArgs.Empty });
+            lastActive = (Form)sender;
+        }
 
         void OnChildClosed(object sender, FormClosedEventArgs e) => parent?.BeginInvoke((Action)RefreshStrip);
         void OnChildText(object sender, EventArgs e) => RefreshStrip();

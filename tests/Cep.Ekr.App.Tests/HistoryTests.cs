@@ -210,6 +210,7 @@ namespace Cep.Ekr.App.Tests
                 Ui.Click(main, "bbiJednoduchePodanie");
                 var send = Ui.Child<frmOdoslatJednoduchePodanie>(main);
                 Ui.TypeInto(Ui.Get<MRUEdit>(send, "mruIdentifikatorEkr"), sent, Ui.Get<TextEdit>(send, "teEvidencneCislo"));
+                Ui.Get<Control>(main, "ribbon").Focus(); // as a click on the ribbon does
                 Ui.Click(main, "bbiOdoslanePodania");
                 var form = Ui.Child<frmPodania>(main);
                 Ui.TypeInto(Ui.Get<MRUEdit>(form, "mruIdentifikator"), searched, Ui.Get<TextEdit>(form, "teIdentifikatorBiznisPripadu"));
