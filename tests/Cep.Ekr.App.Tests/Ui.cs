@@ -215,16 +215,25 @@ namespace Cep.Ekr.App.Tests
                     form.Tag = "answered";
                     form.BeginInvoke((Action)(() => fill(form)));
                 }
-                else if (form.GetType().Name == "DialogForm" && form.Tag == null && form.Visible)
+                else if (form.GetType().Name == "DialogForm" && form.Tag as string != "answered" && form.Visible && !Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "MessageBoxForm"))
                 {
-                    // Mono's file dialog: type the chosen paths into the file name box and press Open/Save.
-                    form.Tag = "answered";
-                    var paths = Files.Count > 0 ? Files.Dequeue() : null;
+                    // Mono's file dialog: go to the home folder from the places panel (the folder Mono remembers may be
+                    // gone), type the chosen paths into the file name box and press Open/Save. Still open on a later
+                    // tick, it did not take them: note that and cancel.
                     var controls = form.Controls.Cast<Control>().ToList();
-                    if (paths == null) { form.BeginInvoke((Action)controls.OfType<Button>().First(c => c.Text == "Cancel").PerformClick); continue; }
-                    var name = controls.OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList);
-                    name.Text = paths.Length == 1 ? paths[0] : string.Join(" ", paths.Select(p => "\"" + p + "\""));
-                    form.BeginInvoke((Action)controls.OfType<Button>().First(c => c.Text == "Open" || c.Text == "Save").PerformClick);
+                    Action press = controls.OfType<Button>().First(c => c.Text == "Cancel").PerformClick;
+                    var paths = form.Tag == null && Files.Count > 0 ? Files.Dequeue() : null;
+                    if (form.Tag != null) Messages.Add("The file dialog did not take " + form.Tag);
+                    if (paths == null) form.Tag = "answered";
+                    else
+                    {
+                        var places = controls.First(c => c.GetType().Name == "PopupButtonPanel").Controls.Cast<Control>();
+                        typeof(Control).GetMethod("OnClick", All).Invoke(places.First(c => c.Text == "Personal"), new object[] { EventArgs.Empty });
+                        var name = controls.OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList);
+                        form.Tag = name.Text = paths.Length == 1 ? paths[0] : string.Join(" ", paths.Select(p => "\"" + p + "\""));
+                        press = controls.OfType<Button>().First(c => c.Text == "Open" || c.Text == "Save").PerformClick;
+                    }
+                    form.BeginInvoke(press);
                 }
             }
         }
