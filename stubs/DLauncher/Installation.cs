@@ -4,6 +4,7 @@ using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Text;
+using System.Xml.Linq;
 
 namespace DLauncher
 {
@@ -29,6 +30,9 @@ namespace DLauncher
 
         /// <summary>This program's own executable (the apphost beside the assembly, also when started through "dotnet").</summary>
         public static string Executable => Path.Combine(AppContext.BaseDirectory, OperatingSystem.IsWindows() ? "dlauncher.exe" : "dlauncher");
+
+        /// <summary>The executable named by installation.xml.</summary>
+        public static string InstalledExecutable => XDocument.Load(InstallationXml).Root.Element(XName.Get("Path", Namespace)).Value;
 
         public static bool IsInstalled => File.Exists(InstallationXml) && File.Exists(ConfigIni) && File.Exists(PfxPath);
 

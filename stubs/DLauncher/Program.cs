@@ -24,22 +24,39 @@ namespace DLauncher
             }
         }
 
-        /// <summary>Starts the server unless it answers, then prints "\0&lt;uri&gt;\0&lt;root certificate&gt;".</summary>
+        /// <summary>Starts the installed executable's server unless it answers, then prints "\0&lt;uri&gt;\0&lt;root certificate&gt;".
+        /// A server of another executable (an earlier installation, whose files may be gone) is stopped first.</summary>
         static int Launch()
         {
             if (!Installation.IsInstalled)
                 return Fail("D.Launcher nie je nainštalovaný.", "Spustite dlauncher raz bez argumentov.");
             var port = Installation.Port;
-            if (!Server.IsAnswering(port))
+            var executable = Installation.InstalledExecutable;
+            var server = Server.Answering(port);
+            if (server != null && server.Value.Executable != executable)
+            {
+                try
+                {
+                    using var other = Process.GetProcessById(server.Value.Pid);
+                    other.Kill();
+                    other.WaitForExit();
+                }
+                catch (Exception e) when (e is ArgumentException || e is InvalidOperationException)
+                {
+                    // Already gone: a launcher started beside this one stopped it.
+                }
+                server = null;
+            }
+            if (server == null)
             {
                 // Own pipes, so the server keeps none of the caller's handles (DCommon reads our stdout to its end).
-                var start = new ProcessStartInfo(Installation.Executable, "--serve")
+                var start = new ProcessStartInfo(executable, "--serve")
                 {
                     UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true
                 };
                 Process.Start(start);
                 var until = DateTime.UtcNow.AddSeconds(4);
-                while (!Server.IsAnswering(port))
+                while (Server.Answering(port) == null)
                 {
                     if (DateTime.UtcNow > until)
                         return Fail("Server D.Launcher-a sa nespustil.", $"Port {port}, log {Server.LogPath}");

@@ -26,16 +26,18 @@ namespace DLauncher
 
         public static string LogPath => Path.Combine(Installation.Folder, "dlauncher.log");
 
-        public static bool IsAnswering(int port)
+        /// <summary>The server answering on the port: its process id and executable, or null when none answers.</summary>
+        public static (int Pid, string Executable)? Answering(int port)
         {
             try
             {
                 using var http = new HttpClient { Timeout = TimeSpan.FromSeconds(1) };
-                return http.GetStringAsync($"http://127.0.0.1:{port}/ping").Result == "dlauncher";
+                var answer = http.GetStringAsync($"http://127.0.0.1:{port}/ping").Result.Split('\n', 3);
+                return answer[0] == "dlauncher" ? (int.Parse(answer[1]), answer[2]) : null;
             }
             catch
             {
-                return false;
+                return null;
             }
         }
 
@@ -84,7 +86,7 @@ namespace DLauncher
                 if (!context.Request.IsWebSocketRequest)
                 {
                     if (path == "/ping")
-                        Reply(context, 200, "dlauncher");
+                        Reply(context, 200, $"dlauncher\n{Environment.ProcessId}\n{Installation.Executable}");
                     else if (path == "/tsa" && context.Request.HttpMethod == "POST")
                     {
                         using var reader = new StreamReader(context.Request.InputStream);
