@@ -287,9 +287,11 @@ namespace Lorbenia.Zep.DBridgeNet.Wrapper {
             var textOut = string.Empty;
             int character;
             do {
-                character = (char)dLauncher.StandardOutput.Read();
-                textOut += ((char)character).ToString();
+                character = dLauncher.StandardOutput.Read();
+                if (character > -1)
+                    textOut += ((char)character).ToString();
             } while (dLauncher.StandardOutput.Peek() > -1);
+            dLauncher.Dispose();
 
             if (string.IsNullOrWhiteSpace(textOut)) {
                 errorMessage += $"Lorbenia.Zep.DBridgeNet.Deploy: D.Launcher vracia prazdny vystup." + Environment.NewLine;
@@ -332,8 +334,9 @@ namespace Lorbenia.Zep.DBridgeNet.Wrapper {
         /// </summary>
         private static bool isDLauncherRunning() {
             foreach (var process in Process.GetProcesses())
-                if (process.ProcessName.ToLower() == "dlauncher")
-                    return true;
+                using (process)
+                    if (process.ProcessName.ToLower() == "dlauncher")
+                        return true;
 
             return false;
         }
@@ -436,9 +439,9 @@ namespace Lorbenia.Zep.DBridgeNet.Wrapper {
                 launcherWebSocket.Connect();
                 // Polls every 10 ms while the socket is open. Once the invoker created on
                 // "listening" reports IsInitialized, the connection is flagged and the socket is
-                // closed, which ends the loop. An "error" status ends it by closing the socket
-                // too.
-                while (launcherWebSocket.IsConnected) {
+                // closed, which ends the loop. A "connected" status ends it too, and an "error"
+                // status ends it by closing the socket.
+                while (launcherWebSocket.IsConnected && !isConnectionInitialized) {
                     Thread.Sleep(10);
                     if (dLauncherInvoker != null && dLauncherInvoker.IsInitialized) {
                         isConnectionInitialized = true;

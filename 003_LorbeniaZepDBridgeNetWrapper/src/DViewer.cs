@@ -197,12 +197,13 @@ namespace Lorbenia.Zep.DBridgeNet.Wrapper
                 // Create invoker object class that implements IInvoker
                 if (this.CurrentPlatform == Platforms.comDotNet)
                 {
-                    // The invoker is assigned before Initialize is checked. If Initialize returns
-                    // nonzero, this field stays set, so later calls skip initialization and use
-                    // the invoker as is.
+                    // If Initialize returns nonzero, its message is kept and the field is cleared,
+                    // so a later call initializes again.
                     this.invoker = new DViewerComInvoker();
                     if ((this.invoker as DViewerComInvoker).Initialize() != 0)
                     {
+                        this.errorMessage = this.invoker.GetErrorMessage();
+                        this.invoker = null;
                         return false;
                     }
                 }

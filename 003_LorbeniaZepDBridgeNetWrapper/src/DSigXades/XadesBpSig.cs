@@ -160,7 +160,8 @@ namespace Lorbenia.Zep.DBridgeNet.Wrapper.DSigXades
                 }
                 else
                 {
-                    // On this path invoker stays as it was, possibly null or a previous instance.
+                    // No invoker answers for this failure.
+                    invoker = null;
                     errorMessage = "Použitá nepodporovaná platforma: " + CurrentPlatform.ToString();
                     return (int)Status.NOT_SUPPORTED_ERROR;
                 }
@@ -171,19 +172,19 @@ namespace Lorbenia.Zep.DBridgeNet.Wrapper.DSigXades
             catch (Exception e)
             {
                 // e.ToString() keeps the stack trace in the message returned to the caller.
+                invoker = null;
                 errorMessage = "Lorbenia.Zep.DBridgeNet.XadesBpSig.Initialize: Neocakavana chyba: " + e.ToString();
                 return (int)Status.OTHER_ERROR;
             }
         }
 
         /// <summary>
-        /// Before Deploy the wrapper's own message is returned. After Deploy the invoker's message
-        /// is returned, so a failure inside Initialize itself (NOT_SUPPORTED, OTHER_ERROR) is not
-        /// visible here and a null invoker throws.
+        /// Before Deploy, or when Initialize itself failed (NOT_SUPPORTED, OTHER_ERROR), the
+        /// wrapper's own message is returned; otherwise the invoker's.
         /// </summary>
         public String GetErrorMessage()
         {
-            if (isInitialized == false)
+            if (isInitialized == false || invoker == null)
                 return errorMessage;
 
             return invoker.GetErrorMessage();

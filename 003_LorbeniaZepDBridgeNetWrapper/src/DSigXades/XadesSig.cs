@@ -146,7 +146,8 @@ namespace Lorbenia.Zep.DBridgeNet.Wrapper.DSigXades
                 }
                 else
                 {
-                    // Unsupported platform: the invoker field is left unchanged.
+                    // Unsupported platform: no invoker answers for this failure.
+                    invoker = null;
                     errorMessage = "Použitá nepodporovaná platforma: " + CurrentPlatform.ToString();
                     return (int)Status.NOT_SUPPORTED_ERROR;
                 }
@@ -157,18 +158,19 @@ namespace Lorbenia.Zep.DBridgeNet.Wrapper.DSigXades
             catch (Exception e)
             {
                 // The full exception text, stack included, goes into errorMessage.
+                invoker = null;
                 errorMessage = "Lorbenia.Zep.DBridgeNet.XadesSig.Initialize: Neocakavana chyba: " + e.ToString();
                 return (int)Status.OTHER_ERROR;
             }
         }
 
         /// <summary>
-        /// Before Deploy the wrapper's message is returned; after Deploy the invoker's, so an
-        /// Initialize failure reported in errorMessage is hidden, and a null invoker throws.
+        /// Before Deploy, or when Initialize failed before an invoker answered, the wrapper's
+        /// message is returned; otherwise the invoker's.
         /// </summary>
         public String GetErrorMessage()
         {
-            if (isInitialized == false)
+            if (isInitialized == false || invoker == null)
                 return errorMessage;
 
             return invoker.GetErrorMessage();

@@ -76,12 +76,15 @@ namespace Lorbenia.Zep.DBridgeNet.Wrapper.DSigXades
         }
 
         /// <summary>
-        /// Always returns the wrapper's own errorMessage, never the invoker's, so a failure
-        /// reported by the invoker is not visible here.
+        /// Before Deploy, or when Initialize failed before an invoker answered, the wrapper's own
+        /// errorMessage is returned; otherwise the invoker's.
         /// </summary>
         public String GetErrorMessage()
         {
-            return errorMessage;
+            if (isInitialized == false || invoker == null)
+                return errorMessage;
+
+            return invoker.GetErrorMessage();
         }
 
         /// <summary>
@@ -120,7 +123,8 @@ namespace Lorbenia.Zep.DBridgeNet.Wrapper.DSigXades
             }
             else
             {
-               // Unsupported platform: the previous invoker is kept.
+               // Unsupported platform: no invoker answers for this failure.
+               invoker = null;
                errorMessage = "Použitá nepodporovaná platforma: " + CurrentPlatform.ToString();
                return (int)Status.NOT_SUPPORTED_ERROR;
             }

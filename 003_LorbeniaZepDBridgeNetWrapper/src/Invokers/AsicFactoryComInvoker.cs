@@ -145,10 +145,12 @@ namespace Lorbenia.Zep.DBridgeNet.Wrapper.Invokers
         {
             int returnValue;
             // The trailing null is the slot for the joined result: InvokeMember writes
-            // by-reference COM arguments back into the args array.
+            // by-reference COM arguments, marked in the modifier, back into the args array.
             object[] args = new object[] { asicAB64, asicBB64, null };
+            ParameterModifier byRef = new ParameterModifier(3);
+            byRef[2] = true;
 
-            returnValue = (int)typeAsicFac.InvokeMember("JoinContainers", BindingFlags.InvokeMethod, null, activator, args);
+            returnValue = (int)typeAsicFac.InvokeMember("JoinContainers", BindingFlags.InvokeMethod, null, activator, args, new[] { byRef }, null, null);
 
             if (returnValue == 0)
             {

@@ -334,9 +334,8 @@ namespace Lorbenia.Zep.DBridgeNet.Wrapper.Invokers
         public string GetVersion()
         {
             string response = typeXadesSig.InvokeMember("GetVersion", BindingFlags.InvokeMethod, null, activatorSig, null) as string;
-            // The error text is read when a response is present, the opposite of the other
-            // methods, so errorMessage after this call reflects whatever the signer holds.
-            if (response != null)
+            // A missing response is the failure; its error text is read then.
+            if (response == null)
                 errorMessage = getErrorMessage();
 
             return response;
@@ -390,7 +389,7 @@ namespace Lorbenia.Zep.DBridgeNet.Wrapper.Invokers
         {
             object[] parametersArray = new object[] { reqPolicy, digestAlgUri, nonce, certReq, extensions };
             string response = typeXadesSig.InvokeMember("GetSignatureTimeStampRequestBase64", BindingFlags.InvokeMethod, null, activatorSig, parametersArray) as string;
-            if (response != null)
+            if (response == null)
                 errorMessage = getErrorMessage();
 
             return response;
@@ -400,7 +399,7 @@ namespace Lorbenia.Zep.DBridgeNet.Wrapper.Invokers
         {
             object[] parametersArray = new object[] { reqPolicy, digestAlgUri };
             string response = typeXadesSig.InvokeMember("GetSignatureTimeStampRequestBase64", BindingFlags.InvokeMethod, null, activatorSig, parametersArray) as string;
-            if (response != null)
+            if (response == null)
                 errorMessage = getErrorMessage();
 
             return response;

@@ -21,8 +21,8 @@ namespace Lorbenia.Zep.DBridgeNet.Wrapper.Utils
         private int rpcId = 0;
 
         /// <summary>
-        /// Filled on the websocket receive thread and read by the calling thread. Access is not
-        /// synchronized.
+        /// Filled on the websocket receive thread and read by the calling thread, both under a lock
+        /// on it.
         /// </summary>
         protected Dictionary<int, string> responses = null;
 
@@ -80,7 +80,8 @@ namespace Lorbenia.Zep.DBridgeNet.Wrapper.Utils
                 RpcObject msg = RpcProcessor.RpcMessageParser(jsonRpc);
                 // Every incoming message must have an integer id. A second message with the same
                 // id makes Add throw inside the handler.
-                this.responses.Add((int)msg.Id, jsonRpc);
+                lock (this.responses)
+                    this.responses.Add((int)msg.Id, jsonRpc);
             };
 
             this.mainWebSocket.OnError += (sender, e) =>
@@ -134,22 +135,28 @@ namespace Lorbenia.Zep.DBridgeNet.Wrapper.Utils
             }
 
             // make rcp object
-            RpcObject rpcObj = new RpcObject(++this.rpcId);
+            int id = Interlocked.Increment(ref this.rpcId);
+            RpcObject rpcObj = new RpcObject(id);
             rpcObj.Method = method;
             rpcObj.Params = parameters;
 
             // make rpc message
             this.mainWebSocket.Send(RpcProcessor.RpcMsgGenerator(rpcObj));
             
-            // wait for response
-            while (false == this.responses.ContainsKey(this.rpcId))
+            // wait for response; a closed connection brings none
+            string response;
+            while (true)
             {
+                lock (this.responses)
+                    if (this.responses.TryGetValue(id, out response) && this.responses.Remove(id))
+                        break;
+                if (false == this.mainWebSocket.IsConnected)
+                    throw new DBridgeNetException(this.Source, method, "Komunikacia s komponentom bola prerusena.");
                 Thread.Sleep(10);
             }
 
             // process response, return response object
-            RpcObject res = RpcProcessor.RpcMessageParser(this.responses[this.rpcId]);
-            this.responses.Remove(this.rpcId);
+            RpcObject res = RpcProcessor.RpcMessageParser(response);
 
             return res;
         }
@@ -283,15 +290,15 @@ namespace Lorbenia.Zep.DBridgeNet.Wrapper.Utils
                 // parse
                 DateTime dateTime;
                 // Accepts UTC timestamps with either 3 or 7 fractional digits, for example
-                // 2020-01-02T03:04:05.123Z. If both parses fail, dateTime is left as
-                // DateTime.MinValue.
-                if (!DateTime.TryParseExact(res.Result.ToString(), formats[0], CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal, out dateTime))
+                // 2020-01-02T03:04:05.123Z, and keeps them in UTC. If both parses fail, dateTime
+                // is left as DateTime.MinValue.
+                if (!DateTime.TryParseExact(res.Result.ToString(), formats[0], CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal, out dateTime))
                 {
                     // on fail try to parse with other formats
-                    DateTime.TryParseExact(res.Result.ToString(), formats[1], CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal, out dateTime);
+                    DateTime.TryParseExact(res.Result.ToString(), formats[1], CultureInfo.InvariantCulture, DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal, out dateTime);
                 }
                 // set DateTimeKind to UTC
-                DateTime.SpecifyKind(dateTime, DateTimeKind.Utc);
+                dateTime = DateTime.SpecifyKind(dateTime, DateTimeKind.Utc);
               
 
                 return dateTime;
@@ -317,8 +324,10 @@ namespace Lorbenia.Zep.DBridgeNet.Wrapper.Utils
         {
             try
             { 
-                // The response is only awaited. Its content, including any error, is ignored.
+                // The response is awaited; only an error in it is kept.
                 RpcObject res = this.invokeMethod(method, parameters);
+                if (null != res.Error)
+                    this.errorMessage = res.Error.Message;
             }
             catch (DBridgeNetException e)
             {
