@@ -345,7 +345,10 @@ return null;
 }
 }
 public string GetErrorMessage() {
+if (!isInitialized || invoker == null) {
 return errorMessage;
+}
+return invoker.GetErrorMessage();
 }
 /// <summary>
 /// Without Deploy this returns -201 and sets errorMessage. On DLauncher platforms an unopened

@@ -96,6 +96,8 @@ namespace Lorbenia.Zep.DBridgeNet
                 // platform that sets isConnectionInitialized.
                 while (!isConnectionInitialized && (++i) < PlatformsOrder.Count)
                 {
+                    // Each attempt starts without the launcher invoker of an earlier one.
+                    dLauncherInvoker = null;
                     CurrentPlatform = PlatformsOrder[i];
                     errorMessage += "CurrentPlatform: " + CurrentPlatform.ToString() + Environment.NewLine;
 
@@ -265,8 +267,11 @@ namespace Lorbenia.Zep.DBridgeNet
             string output = string.Empty;
             do
             {
-                output += ((char)dLauncher.StandardOutput.Read()).ToString();
+                int character = dLauncher.StandardOutput.Read();
+                if (character > -1)
+                    output += ((char)character).ToString();
             } while (dLauncher.StandardOutput.Peek() > -1);
+            dLauncher.Dispose();
 
             if (string.IsNullOrWhiteSpace(output))
             {
@@ -320,8 +325,9 @@ namespace Lorbenia.Zep.DBridgeNet
             {
                 // Compares case-insensitively and matches any process that GetProcesses can see,
                 // not only one started here.
-                if (process.ProcessName.ToLower() == "dlauncher")
-                    return true;
+                using (process)
+                    if (process.ProcessName.ToLower() == "dlauncher")
+                        return true;
             }
             return false;
         }
@@ -442,10 +448,10 @@ namespace Lorbenia.Zep.DBridgeNet
                 // Pripojenie ku D.Launcher Serveru
                 launcherWebSocket.Connect();
 
-                // Polls every 10 ms and returns only after the socket closes. That happens here
-                // once the invoker reports IsInitialized, after an "error" state, or when the
-                // launcher closes the socket.
-                while (launcherWebSocket.IsConnected)
+                // Polls every 10 ms and returns after the socket closes or the launcher reports
+                // "connected". The socket closes here once the invoker reports IsInitialized,
+                // after an "error" state, or when the launcher closes it.
+                while (launcherWebSocket.IsConnected && !isConnectionInitialized)
                 {
                     Thread.Sleep(10);
                     if (dLauncherInvoker != null)

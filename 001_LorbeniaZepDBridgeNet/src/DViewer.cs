@@ -48,8 +48,9 @@ namespace Lorbenia.Zep.DBridgeNet
 
         public string GetErrorMessage()
         {
-            // Before a successful Deploy, only this object's own message exists.
-            if (!isInitialized)
+            // Before a successful Deploy, or while no invoker was created, only this object's own
+            // message exists.
+            if (!isInitialized || invoker == null)
             {
                 return errorMessage;
             }
@@ -126,6 +127,8 @@ namespace Lorbenia.Zep.DBridgeNet
                     //initialize invoker
                     if (((DViewerComInvoker)invoker).Initialize() != 0)
                     {
+                        errorMessage = invoker.GetErrorMessage();
+                        invoker = null;
                         return false;
                     }
                 }

@@ -125,8 +125,9 @@ namespace Lorbenia.Zep.DBridgeNet.DSigXades
       }
       catch (Exception ex)
       {
-        // Any exception from building the invoker or from its Initialize becomes -205. The full
-        // exception text is kept for GetErrorMessage.
+        // Any exception from building the invoker or from its Initialize becomes -205. The invoker
+        // is dropped, so GetErrorMessage reports the full exception text kept here.
+        invoker = null;
         errorMessage = "Lorbenia.Zep.DBridgeNet.XadesSig.Initialize: Neocakavana chyba: " + ex.ToString();
         return -205;
       }
@@ -138,8 +139,7 @@ namespace Lorbenia.Zep.DBridgeNet.DSigXades
     /// <returns>error message string</returns>
     public String GetErrorMessage() 
     {
-      // Once an invoker exists, its message wins, even over the text stored by the catch block in
-      // Initialize.
+      // Once an invoker exists, its message wins; the catch block in Initialize drops the invoker.
       if (!isInitialized || invoker == null)
         return errorMessage;
       else

@@ -156,9 +156,8 @@ namespace Lorbenia.Zep.DBridgeNet.Invokers
     public int GetDocumentType()
     {
       int retVal = (int)typeExt.InvokeMember("GetDocumentType", BindingFlags.InvokeMethod, null, activator, null);
-      // Only -99 refreshes errorMessage. Any other value, including -1, is returned without
-      // touching it.
-      if (retVal == -99) errorMessage = getErrorMessage();
+      // A negative value (-1, -99) is an error and refreshes errorMessage.
+      if (retVal < 0) errorMessage = getErrorMessage();
       return retVal;
     }
     #endregion

@@ -46,7 +46,9 @@ mainWebSocket.OnMessage += (sender, e) => {
 string jsonRpcMessage = e.Data;
 RpcObject rpcObject = RpcProcessor.RpcMessageParser(jsonRpcMessage);
 // Every reply must carry an integer id. A reply stays stored until the call with that id collects
-// it, and a second reply with the same id makes Add throw.
+// it, and a second reply with the same id makes Add throw. The calling thread reads it under the
+// same lock.
+lock (responses)
 responses.Add((int) rpcObject.Id, jsonRpcMessage);
 };
 mainWebSocket.OnError += (sender, e) => {
@@ -72,18 +74,25 @@ throw new DBridgeNetException(Source, method, "Pred volanim metod je nutne zavol
 if (mainWebSocket == null || !mainWebSocket.IsConnected) {
 throw new DBridgeNetException(Source, method, "Komunikacia s komponentom bola prerusena.");
 }
-// Ids start at 1 and grow by one per call. The caller polls every 10 ms with no timeout until the
-// reply with its id arrives.
-RpcObject rpc = new RpcObject(++rpcId);
+// Ids start at 1 and grow by one per call. The caller polls every 10 ms until the reply with its id
+// arrives or the connection closes.
+int id = Interlocked.Increment(ref rpcId);
+RpcObject rpc = new RpcObject(id);
 rpc.Method = method;
 rpc.Params = parameters;
 mainWebSocket.Send(RpcProcessor.RpcMsgGenerator(rpc));
-while (!responses.ContainsKey(rpcId)) {
+string reply;
+while (true) {
+// Removing the entry leaves only unclaimed replies in the dictionary.
+lock (responses)
+if (responses.TryGetValue(id, out reply) && responses.Remove(id))
+break;
+if (!mainWebSocket.IsConnected) {
+throw new DBridgeNetException(Source, method, "Komunikacia s komponentom bola prerusena.");
+}
 Thread.Sleep(10);
 }
-RpcObject resultRpc = RpcProcessor.RpcMessageParser(responses[rpcId]);
-// Removing the entry leaves only unclaimed replies in the dictionary.
-responses.Remove(rpcId);
+RpcObject resultRpc = RpcProcessor.RpcMessageParser(reply);
 return resultRpc;
 }
 /// <summary>
@@ -143,18 +152,18 @@ errorMessage = rpc.Error.Message;
 return DateTime.MinValue;
 }
 DateTime result;
-// Tries three fractional digits first, then seven. If neither matches, TryParseExact leaves result
-// as DateTime.MinValue.
+// Tries three fractional digits first, then seven, keeping the time in UTC. If neither matches,
+// TryParseExact leaves result as DateTime.MinValue.
 if (!DateTime.TryParseExact(rpc.Result.ToString(),
 	 "yyyy'-'MM'-'ddTHH':'mm':'ss'.'fff'Z'", 
 	 CultureInfo.InvariantCulture, 
-	 DateTimeStyles.AssumeUniversal, out result)) {
+	 DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal, out result)) {
 DateTime.TryParseExact(rpc.Result.ToString(),
 	 "yyyy'-'MM'-'ddTHH':'mm':'ss'.'fffffff'Z'", 
 	 CultureInfo.InvariantCulture, 
-	 DateTimeStyles.AssumeUniversal, out result);
+	 DateTimeStyles.AssumeUniversal | DateTimeStyles.AdjustToUniversal, out result);
 }
-DateTime.SpecifyKind(result, DateTimeKind.Utc);
+result = DateTime.SpecifyKind(result, DateTimeKind.Utc);
 return result;
 } catch (DBridgeNetException ex) {
 throw ex;
@@ -164,11 +173,14 @@ return DateTime.MinValue;
 }
 }
 /// <summary>
-/// An error in the reply is ignored. Only transport failures set errorMessage.
+/// An error in the reply sets errorMessage, as transport failures do.
 /// </summary>
 public void InvokeMethodVoid(string method, params object[] parameters) {
 try {
 RpcObject rpc = invokeMethod(method, parameters); 
+if (rpc.Error != null) {
+errorMessage = rpc.Error.Message;
+}
 } catch (DBridgeNetException ex) {
 throw ex;
 } catch (Exception ex) {
