@@ -95,15 +95,13 @@ namespace Cep.Ekr.App
             var frm = new frmCakajte(description);
             frm.Show(parent);
 
-            // ExecuteSynchronously runs the continuation on whichever thread completes the task,
-            // not necessarily the UI thread.
+            // The continuation runs on the calling (UI) thread's context, where the form was shown.
             return task.ContinueWith(t =>
             {
                 try
                 {
-                    // A cancelled task is not faulted, so t.Result is read and throws; the finally
-                    // still closes the form.
-                    if(!t.IsFaulted)
+                    // A cancelled task falls through to the interruption message below.
+                    if(!t.IsFaulted && !t.IsCanceled)
                         return t.Result;
 
                     if (t.IsFaulted)
@@ -123,7 +121,7 @@ namespace Cep.Ekr.App
                     // throws.
                     frm?.Close();
                 }
-            }, TaskContinuationOptions.ExecuteSynchronously);
+            }, System.Threading.CancellationToken.None, TaskContinuationOptions.ExecuteSynchronously, TaskScheduler.FromCurrentSynchronizationContext());
         }
 
 
@@ -138,12 +136,13 @@ namespace Cep.Ekr.App
                 frm = new frmCakajte(description);
                 frm.Show(parent);
 
-                // On a cancelled task this returns quietly, because only IsFaulted is checked.
+                // A cancelled task shows the interruption message; the continuation runs on the
+                // calling (UI) thread's context.
                 return task.ContinueWith(t =>
                 {
                     try
                     {
-                        if(!t.IsFaulted)
+                        if(!t.IsFaulted && !t.IsCanceled)
                             return;
 
                         if (t.IsFaulted)
@@ -159,7 +158,7 @@ namespace Cep.Ekr.App
                     {
                         frm?.Close();
                     }
-                }, TaskContinuationOptions.ExecuteSynchronously);
+                }, System.Threading.CancellationToken.None, TaskContinuationOptions.ExecuteSynchronously, TaskScheduler.FromCurrentSynchronizationContext());
             }
             catch
             {
@@ -374,9 +373,6 @@ namespace Cep.Ekr.App
                     lookUpEdit.Properties.DropDownRows = 20;
                 }
 
-                // BestFit runs before the columns are rebuilt below, so the widths it sets reflect
-                // the earlier columns.
-                lookUpEdit.Properties.BestFit();
                 if (!String.IsNullOrEmpty(displayMember))
                 {
                     lookUpEdit.Properties.PopulateColumns();
@@ -393,6 +389,8 @@ namespace Cep.Ekr.App
                     lookUpEdit.Properties.Columns.Clear();
                     lookUpEdit.Properties.Columns.Add(new LookUpColumnInfo(popUpMember));
                 }
+                // BestFit runs after the columns are rebuilt, so the widths fit the final columns.
+                lookUpEdit.Properties.BestFit();
             }
             else if (control.GetType() == typeof(RepositoryItemLookUpEdit))
             {
@@ -621,13 +619,14 @@ namespace Cep.Ekr.App
 
         public static bool ControlIsEditable(object control, bool validateOnlyEditableControls)
         {
-            // When the flag is off every control counts as editable. Types not listed below count
-            // as non-editable, so their rules never run.
+            // When the flag is off every control counts as editable. TextEdit covers the editors
+            // derived from it; types not listed below count as non-editable, so their rules never
+            // run.
             if (!validateOnlyEditableControls)
             {
                 return true;
             }
-            else if (control.GetType() == typeof(TextEdit))
+            else if (control is TextEdit)
             {
                 return !(control as TextEdit).Properties.ReadOnly && (control as TextEdit).Enabled;
             }

@@ -151,12 +151,13 @@ namespace Cep.Ekr.App
             try
             {
                 MainDialog.bsStatus.Caption = text;
-                // The timer fires on a thread-pool thread, so the caption is cleared off the UI
-                // thread. A later message can be cleared early by an earlier timer still running.
-                var timer = new System.Timers.Timer(miliseconds) { Enabled = true };
-                timer.Elapsed += (sender, args) =>
+                // The timer ticks on the UI thread and clears the caption only while it still shows
+                // this message, so a later message keeps its own time.
+                var timer = new System.Windows.Forms.Timer { Interval = miliseconds, Enabled = true };
+                timer.Tick += (sender, args) =>
                 {
-                    MainDialog.bsStatus.Caption = null;
+                    if (MainDialog.bsStatus.Caption == text)
+                        MainDialog.bsStatus.Caption = null;
                     timer.Dispose();
                 };
             }
@@ -210,8 +211,8 @@ namespace Cep.Ekr.App
                     }
                     else if (uri?.IsFile == false)
                     {
-                        var cli = new WebClient();
-                        generalVersionContents = cli.DownloadString(uri.AbsoluteUri);
+                        using (var cli = new WebClient())
+                            generalVersionContents = cli.DownloadString(uri.AbsoluteUri);
                     }
 
                     if (!string.IsNullOrEmpty(generalVersionContents) && Version.TryParse(generalVersionContents.Trim(), out newVersion))
@@ -420,7 +421,7 @@ namespace Cep.Ekr.App
                             }
                             else
                             {
-                                if (property2.GetValue(class2, null) is Guid) property1.SetValue(class1, property2.GetValue(class2, null).ToString(), null); // konverzia Guid-u
+                                if (property2.GetValue(class2, null) is Guid && property1.PropertyType == typeof(string)) property1.SetValue(class1, property2.GetValue(class2, null).ToString(), null); // konverzia Guid-u
                                 else property1.SetValue(class1, property2.GetValue(class2, null), null);
                             }
                             break;

@@ -53,16 +53,17 @@ namespace Cep.Ekr.App
       try
       {
         // The dialog receives the status bar item, so it can report progress on the main form.
-        frmMenoHeslo form = new frmMenoHeslo(Communication, this.bsStatus);
-
-        // Login state and code lists are refreshed only when the dialog returns OK. A cancelled
-        // dialog changes nothing.
-        if (form.ShowDialog() == DialogResult.OK)
+        using (frmMenoHeslo form = new frmMenoHeslo(Communication, this.bsStatus))
         {
-          this.NastavStavPrihlasenia();
-          // Passing true makes the code lists reload after every successful login.
-          this.NacitajCiselniky(true);
-          this.SetStatusBar("Boli ste úspešne prihlásený.", 3000);
+          // Login state and code lists are refreshed only when the dialog returns OK. A cancelled
+          // dialog changes nothing.
+          if (form.ShowDialog() == DialogResult.OK)
+          {
+            this.NastavStavPrihlasenia();
+            // Passing true makes the code lists reload after every successful login.
+            this.NacitajCiselniky(true);
+            this.SetStatusBar("Boli ste úspešne prihlásený.", 3000);
+          }
         }
       }
       catch (Exception ex)
@@ -233,19 +234,21 @@ namespace Cep.Ekr.App
     {
       try
       {
-        OpenFileDialog ofd = new OpenFileDialog();
-        ofd.DefaultExt = ".config";
-        ofd.Filter = "Config file (*.config)|*.config|All files (*.*)|*.*";
-
-        if (ofd.ShowDialog() == DialogResult.OK)
+        using (OpenFileDialog ofd = new OpenFileDialog())
         {
-          // If ConfigImport returns false, the import is aborted with the admin's error text and
-          // ConfigLoad is not run. The result of ConfigLoad itself is not checked.
-          bool result = await Tools.WithSplashScreen(Task.Run(() => this.Admin.ConfigImport(ofd.FileName)), this);
-          if (!result)           
-            throw new Exception(this.Admin.ErrorMessage);
+          ofd.DefaultExt = ".config";
+          ofd.Filter = "Config file (*.config)|*.config|All files (*.*)|*.*";
 
-          await Tools.WithSplashScreen(Task.Run(() => this.Admin.ConfigLoad()), this);                 
+          if (ofd.ShowDialog() == DialogResult.OK)
+          {
+            // If ConfigImport returns false, the import is aborted with the admin's error text and
+            // ConfigLoad is not run. The result of ConfigLoad itself is not checked.
+            bool result = await Tools.WithSplashScreen(Task.Run(() => this.Admin.ConfigImport(ofd.FileName)), this);
+            if (!result)           
+              throw new Exception(this.Admin.ErrorMessage);
+
+            await Tools.WithSplashScreen(Task.Run(() => this.Admin.ConfigLoad()), this);                 
+          }
         }
       }
       catch (Exception ex)

@@ -345,6 +345,7 @@ namespace Cep.Ekr.App
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
+            od.Dispose();
         }
 
         /// <summary>

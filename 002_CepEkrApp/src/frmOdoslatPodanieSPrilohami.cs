@@ -376,14 +376,14 @@ namespace Cep.Ekr.App
                 {
                     // Same scaling as getSize, applied to the long sum. For example, 15,728,640
                     // bytes is order 2 and exactly 15, which is above 14, so the check fails.
-                    // 14,680,064 bytes is exactly 14 and still passes.
+                    // 14,680,064 bytes is exactly 14 and still passes. Any size in GB or above fails.
                     int order = (int)Math.Max(0, Math.Log(size, 1024));
                     double result = Math.Round(size / Math.Pow(1024, order), 2);
 
                     bsiVelkost.Caption = String.Format("{0} {1}", result, sizes[order]);
 
                     //kontrola veľkosti balíka príloh
-                    if (order > 1 && result > maxSize)
+                    if (order > 2 || order > 1 && result > maxSize)
                     {
                         //Validácia podania zlyhala !!!
                         return false;
@@ -483,6 +483,7 @@ namespace Cep.Ekr.App
         /// </summary>
         private async void bbiOdoslat_ItemClick(object sender, ItemClickEventArgs e)
         {
+            frmCakajte frm = null;
             try
             {
                 // Focus moves to the first field before validation runs.
@@ -500,7 +501,7 @@ namespace Cep.Ekr.App
                         throw new Exception(Communication.ErrorMessage);
                     }
 
-                    frmCakajte frm = new frmCakajte("Odosielam podanie.");
+                    frm = new frmCakajte("Odosielam podanie.");
                     frm.Show(this);
 
                     // Stays false for any direction without a case in the switch, so that path
@@ -555,6 +556,7 @@ namespace Cep.Ekr.App
             }
             catch (Exception ex)
             {
+                frm?.Close();
                 Tools.ShowError(ex.Message, "bbiOdoslat_ItemClick");
             }
             finally

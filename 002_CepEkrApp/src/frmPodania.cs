@@ -431,7 +431,7 @@ namespace Cep.Ekr.App
                                 bsPodania.DataSource = result?.RegistrationList?.Detail;
                                 // Only the total is taken from the service here; the pager keeps
                                 // its own current page.
-                                ucPager1.TotalRecords = result.RegistrationList.TotalCount;
+                                ucPager1.TotalRecords = result.RegistrationList?.TotalCount ?? 0;
 
                                 break;
                             case Direction.Ekr2:
@@ -473,10 +473,10 @@ namespace Cep.Ekr.App
                                     }
                                 }
                                 bsPodania.DataSource = resultEkr2?.RegistrationList?.Detail;
-                                ucPager1.TotalRecords = resultEkr2.RegistrationList.TotalCount;
+                                ucPager1.TotalRecords = resultEkr2.RegistrationList?.TotalCount ?? 0;
                                 // The pager adopts the page number returned by the service, so the
                                 // pager and the grid show the same page.
-                                ucPager1.CurrentPage = resultEkr2.RegistrationList.CurrentPage;
+                                ucPager1.CurrentPage = resultEkr2.RegistrationList?.CurrentPage ?? 1;
 
                                 break;
                             case Direction.eCommerce:
@@ -511,8 +511,8 @@ namespace Cep.Ekr.App
                                     }
                                 }
                                 bsPodania.DataSource = resultECommerce?.RegistrationList?.Detail;
-                                ucPager1.TotalRecords = resultECommerce.RegistrationList.TotalCount;
-                                ucPager1.CurrentPage = resultECommerce.RegistrationList.CurrentPage;
+                                ucPager1.TotalRecords = resultECommerce.RegistrationList?.TotalCount ?? 0;
+                                ucPager1.CurrentPage = resultECommerce.RegistrationList?.CurrentPage ?? 1;
 
                                 break;
                         }
@@ -552,7 +552,7 @@ namespace Cep.Ekr.App
                                     }
                                 }
                                 bsPodania.DataSource = resultPrilohy?.RegistrationList?.Detail;
-                                ucPager1.TotalRecords = resultPrilohy.RegistrationList.TotalCount;
+                                ucPager1.TotalRecords = resultPrilohy.RegistrationList?.TotalCount ?? 0;
 
                                 break;
                             case Direction.Ekr2:
@@ -587,8 +587,8 @@ namespace Cep.Ekr.App
                                     }
                                 }
                                 bsPodania.DataSource = resultPrilohyEkr2?.RegistrationList?.Detail;
-                                ucPager1.TotalRecords = resultPrilohyEkr2.RegistrationList.TotalCount;
-                                ucPager1.CurrentPage = resultPrilohyEkr2.RegistrationList.CurrentPage;
+                                ucPager1.TotalRecords = resultPrilohyEkr2.RegistrationList?.TotalCount ?? 0;
+                                ucPager1.CurrentPage = resultPrilohyEkr2.RegistrationList?.CurrentPage ?? 1;
 
                                 break;
                         }
@@ -672,7 +672,7 @@ namespace Cep.Ekr.App
 
                             string title = string.Format(" Podanie {0}", idPodania);
 
-                            if (IsOpened(title)) return;
+                            if (IsOpened(title)) { frmPod.Dispose(); return; }
 
                             Lorbenia.Cep.Ekr.Interface.EkrHistComService.RegistrationObjectDetailSimple registration = await Tools.WithSplashScreen(Task.Run(() => Communication.RegistrationGet(idPodania)), this);
 
@@ -684,7 +684,7 @@ namespace Cep.Ekr.App
 
                             string title = string.Format(" Podanie {0}", idPodania);
 
-                            if (IsOpened(title)) return;
+                            if (IsOpened(title)) { frmPod.Dispose(); return; }
 
                             Lorbenia.Cep.Ekr.Interface.Ekr2HistComService.DetailPodanieExternySystem reg = await Tools.WithSplashScreen(Task.Run(() => Communication.RegistrationGetEkr2(idPodania)), this);
 
@@ -701,7 +701,7 @@ namespace Cep.Ekr.App
 
                             string title = string.Format(" Podanie {0}", idPodania);
 
-                            if (IsOpened(title)) return;
+                            if (IsOpened(title)) { frmPod.Dispose(); return; }
                             Lorbenia.Cep.Ekr.Interface.ECommerceHistComService.DetailPodanieExternySystem reg = await Tools.WithSplashScreen(Task.Run(() => Communication.RegistrationGetECommerce(idPodania)), this);
 
                             Lorbenia.Cep.Ekr.Interface.EkrHistComService.RegistrationObjectDetailSimple registration = new Lorbenia.Cep.Ekr.Interface.EkrHistComService.RegistrationObjectDetailSimple();
@@ -717,7 +717,7 @@ namespace Cep.Ekr.App
 
                             string titlePrilohy = string.Format(" Podanie {0}", idPodaniaPrilohy);
 
-                            if (IsOpened(titlePrilohy)) return;
+                            if (IsOpened(titlePrilohy)) { frmPod.Dispose(); return; }
 
                             // EKR submissions with attachments use their own detail type and
                             // setter. EKR2 submissions with attachments are copied into the plain
@@ -732,7 +732,7 @@ namespace Cep.Ekr.App
 
                             string title = string.Format(" Podanie {0}", idPodaniaPrilohy);
 
-                            if (IsOpened(title)) return;
+                            if (IsOpened(title)) { frmPod.Dispose(); return; }
 
                             Lorbenia.Cep.Ekr.Interface.Ekr2AttachmentsHistComService.DetailPodanieExternySystem reg = await Tools.WithSplashScreen(Task.Run(() => Communication.RegistrationWithAttachmentsGetEkr2(idPodaniaPrilohy)), this);
 
@@ -745,6 +745,7 @@ namespace Cep.Ekr.App
                     // Any other kind shows a notice and returns before the unused form is shown.
                     default:
                         Tools.ShowInfo("Nešpecifikovaný typ podania.");
+                        frmPod.Dispose();
                         return;
                 }
 

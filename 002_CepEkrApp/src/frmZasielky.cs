@@ -364,7 +364,7 @@ namespace Cep.Ekr.App
                             }
 
                             bsZasielky.DataSource = consignmentList?.ConsignmentList?.Detail;
-                            ucPager1.TotalRecords = consignmentList.ConsignmentList.TotalCount;
+                            ucPager1.TotalRecords = consignmentList.ConsignmentList?.TotalCount ?? 0;
 
                             break;
                         #endregion
@@ -402,10 +402,10 @@ namespace Cep.Ekr.App
                                 (item) => item.CreatedDateTime = item.CreatedDateTime.ToLocalTime());
 
                             bsZasielky.DataSource = consignmentListEkr2?.ConsignmentList?.Detail;
-                            ucPager1.TotalRecords = consignmentListEkr2.ConsignmentList.TotalCount;
+                            ucPager1.TotalRecords = consignmentListEkr2.ConsignmentList?.TotalCount ?? 0;
                             // The page number comes back from the service, so the pager shows the
                             // page the server actually returned rather than the one requested.
-                            ucPager1.CurrentPage = consignmentListEkr2.ConsignmentList.CurrentPage;
+                            ucPager1.CurrentPage = consignmentListEkr2.ConsignmentList?.CurrentPage ?? 1;
                             break;
                         #endregion
 
@@ -435,8 +435,8 @@ namespace Cep.Ekr.App
                                 (item) => item.CreatedDateTime = item.CreatedDateTime.ToLocalTime());
 
                             bsZasielky.DataSource = consignmentListECommerce?.ConsignmentList?.Detail;
-                            ucPager1.TotalRecords = consignmentListECommerce.ConsignmentList.TotalCount;
-                            ucPager1.CurrentPage = consignmentListECommerce.ConsignmentList.CurrentPage;
+                            ucPager1.TotalRecords = consignmentListECommerce.ConsignmentList?.TotalCount ?? 0;
+                            ucPager1.CurrentPage = consignmentListECommerce.ConsignmentList?.CurrentPage ?? 1;
                             break;
                     }
                 }
@@ -468,7 +468,7 @@ namespace Cep.Ekr.App
                             }
 
                             bsZasielky.DataSource = consignmentList?.ConsignmentList?.Detail;
-                            ucPager1.TotalRecords = consignmentList.ConsignmentList.TotalCount;
+                            ucPager1.TotalRecords = consignmentList.ConsignmentList?.TotalCount ?? 0;
 
                             break;
                         case Direction.Ekr2:
@@ -497,8 +497,8 @@ namespace Cep.Ekr.App
                                 (item) => item.CreatedDateTime = item.CreatedDateTime.ToLocalTime());
 
                             bsZasielky.DataSource = consignmentListEkr2?.ConsignmentList?.Detail;
-                            ucPager1.TotalRecords = consignmentListEkr2.ConsignmentList.TotalCount;
-                            ucPager1.CurrentPage = consignmentListEkr2.ConsignmentList.CurrentPage;
+                            ucPager1.TotalRecords = consignmentListEkr2.ConsignmentList?.TotalCount ?? 0;
+                            ucPager1.CurrentPage = consignmentListEkr2.ConsignmentList?.CurrentPage ?? 1;
                             break;
                     }
                 }
@@ -606,7 +606,7 @@ namespace Cep.Ekr.App
                                     string title = $" Zásielka {idZasielky}";
                                     // If a detail window with the same title is already open, no
                                     // second one is created and the service is not called.
-                                    if (IsOpened(title)) return;
+                                    if (IsOpened(title)) { frmNew.Dispose(); return; }
 
                                     //Načítaj detail zásielky
                                     var cons = await Tools.WithSplashScreen(Task.Run(() => Communication.ConsignmentGet(
@@ -614,7 +614,7 @@ namespace Cep.Ekr.App
 
                                     frmNew.SetDetailZasielky(idZasielky, cons, $" Zásielka {idZasielky}");
                                 }
-                                else return;
+                                else { frmNew.Dispose(); return; }
                                 break;
                             case Direction.Ekr2:
                                 if (bsZasielky.Current is Lorbenia.Cep.Ekr.Interface.Ekr2HistComService.ZasielkaExternySystem ekr2Consignment && ekr2Consignment != null)
@@ -623,7 +623,7 @@ namespace Cep.Ekr.App
                                     string idZasielky = ekr2Consignment.ConsignmentIdentifier;
 
                                     string title = $" Zásielka {idZasielky}";
-                                    if (IsOpened(title)) return;
+                                    if (IsOpened(title)) { frmNew.Dispose(); return; }
 
                                     //Načítaj detail zásielky
                                     var ekr2Cons = await Tools.WithSplashScreen(Task.Run(() => Communication.ConsignmentGetEkr2(
@@ -637,7 +637,7 @@ namespace Cep.Ekr.App
 
                                     frmNew.SetDetailZasielky(idZasielky, cons, $" Zásielka {idZasielky}");
                                 }
-                                else return;
+                                else { frmNew.Dispose(); return; }
                                 break;
                             case Direction.eCommerce:
                                 if (bsZasielky.Current is Lorbenia.Cep.Ekr.Interface.ECommerceHistComService.ZasielkaExternySystem eCommerceConsignment && eCommerceConsignment != null)
@@ -646,7 +646,7 @@ namespace Cep.Ekr.App
                                     string idZasielky = eCommerceConsignment.ConsignmentIdentifier;
 
                                     string title = $" Zásielka {idZasielky}";
-                                    if (IsOpened(title)) return;
+                                    if (IsOpened(title)) { frmNew.Dispose(); return; }
 
                                     //Načítaj detail zásielky
                                     var eCommerceCons = await Tools.WithSplashScreen(Task.Run(() => Communication.ConsignmentGetECommerce(
@@ -657,7 +657,7 @@ namespace Cep.Ekr.App
 
                                     frmNew.SetDetailZasielky(idZasielky, cons, $" Zásielka {idZasielky}");
                                 }
-                                else return;
+                                else { frmNew.Dispose(); return; }
                                 break;
                         }
                         break;
@@ -672,7 +672,7 @@ namespace Cep.Ekr.App
                                     string idZasielkyPrilohy = consignmentPrilohy.ConsignmentIdentifier;
 
                                     string titlePrilohy = $" Zásielka {idZasielkyPrilohy}";
-                                    if (IsOpened(titlePrilohy)) return;
+                                    if (IsOpened(titlePrilohy)) { frmNew.Dispose(); return; }
 
                                     var consPrilohy = await Tools.WithSplashScreen(Task.Run(() => Communication.ConsignmentWithAttachmentsGet(
                                     idZasielkyPrilohy)), this);
@@ -682,7 +682,7 @@ namespace Cep.Ekr.App
                                     // as EKR2 plain consignments.
                                     frmNew.SetDetailZasielkySPrilohami(idZasielkyPrilohy, consPrilohy, $" Zásielka {idZasielkyPrilohy}");
                                 }
-                                else return;
+                                else { frmNew.Dispose(); return; }
                                 break;
                             case Direction.Ekr2:
                                 if (bsZasielky.Current is Lorbenia.Cep.Ekr.Interface.Ekr2AttachmentsHistComService.ZasielkaExternySystem ekr2Consignment && ekr2Consignment != null)
@@ -691,7 +691,7 @@ namespace Cep.Ekr.App
                                     string idZasielky = ekr2Consignment.ConsignmentIdentifier;
 
                                     string title = $" Zásielka {idZasielky}";
-                                    if (IsOpened(title)) return;
+                                    if (IsOpened(title)) { frmNew.Dispose(); return; }
 
                                     //Načítaj detail zásielky
                                     var ekr2Cons = await Tools.WithSplashScreen(Task.Run(() => Communication.ConsignmentWithAttachmentsGetEkr2(
@@ -702,17 +702,18 @@ namespace Cep.Ekr.App
 
                                     frmNew.SetDetailZasielky(idZasielky, cons, $" Zásielka {idZasielky}");
                                 }
-                                else return;
+                                else { frmNew.Dispose(); return; }
                                 break;
                         }
                         break;
                     default:
                         Tools.ShowInfo($"Nešpecifikovaný typ zásielky.");
+                        frmNew.Dispose();
                         return;
                 }
 
                 // The detail window is shown only after one of the branches has filled it. Every
-                // path that returns early leaves frmNew unshown.
+                // path that returns early disposes frmNew unshown.
                 frmNew.MdiParent = MainDialog;
                 frmNew.Show();
             }

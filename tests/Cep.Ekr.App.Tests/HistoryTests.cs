@@ -116,6 +116,18 @@ namespace Cep.Ekr.App.Tests
             });
         }
 
+        public class WithGuid { public Guid Id { get; set; } }
+
+        /// <summary>The detail copies an EKR2/eCommerce detail into the EKR type; a Guid goes into a Guid as it is.</summary>
+        [Fact]
+        public void DetailCopyKeepsAGuid()
+        {
+            var id = Guid.NewGuid();
+            var copy = new WithGuid();
+            frmBase.SetPropertiesOfClass1ByClass2(copy, new WithGuid { Id = id });
+            Assert.Equal(id, copy.Id);
+        }
+
         /// <summary>EKR2 needs the Identifikátor EKR or the delivery URI, and filters by the URI.</summary>
         [Fact]
         public void SentSubmissionsEkr2AreFoundByTheDeliveryUri()
