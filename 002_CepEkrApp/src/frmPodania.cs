@@ -657,11 +657,12 @@ namespace Cep.Ekr.App
         /// </summary>
         private async void openDetail()
         {
+            frmDetailPodaniaZasielky frmPod = null;
             try
             {
                 // The detail form is created before any check, but it is shown only when a branch
-                // completes without returning early.
-                frmDetailPodaniaZasielky frmPod = new frmDetailPodaniaZasielky(direction);
+                // completes without returning early; otherwise the finally disposes it.
+                frmPod = new frmDetailPodaniaZasielky(direction);
 
                 switch (this.TypPodaniaZasielky)
                 {
@@ -672,7 +673,7 @@ namespace Cep.Ekr.App
 
                             string title = string.Format(" Podanie {0}", idPodania);
 
-                            if (IsOpened(title)) { frmPod.Dispose(); return; }
+                            if (IsOpened(title)) return;
 
                             Lorbenia.Cep.Ekr.Interface.EkrHistComService.RegistrationObjectDetailSimple registration = await Tools.WithSplashScreen(Task.Run(() => Communication.RegistrationGet(idPodania)), this);
 
@@ -684,7 +685,7 @@ namespace Cep.Ekr.App
 
                             string title = string.Format(" Podanie {0}", idPodania);
 
-                            if (IsOpened(title)) { frmPod.Dispose(); return; }
+                            if (IsOpened(title)) return;
 
                             Lorbenia.Cep.Ekr.Interface.Ekr2HistComService.DetailPodanieExternySystem reg = await Tools.WithSplashScreen(Task.Run(() => Communication.RegistrationGetEkr2(idPodania)), this);
 
@@ -701,7 +702,7 @@ namespace Cep.Ekr.App
 
                             string title = string.Format(" Podanie {0}", idPodania);
 
-                            if (IsOpened(title)) { frmPod.Dispose(); return; }
+                            if (IsOpened(title)) return;
                             Lorbenia.Cep.Ekr.Interface.ECommerceHistComService.DetailPodanieExternySystem reg = await Tools.WithSplashScreen(Task.Run(() => Communication.RegistrationGetECommerce(idPodania)), this);
 
                             Lorbenia.Cep.Ekr.Interface.EkrHistComService.RegistrationObjectDetailSimple registration = new Lorbenia.Cep.Ekr.Interface.EkrHistComService.RegistrationObjectDetailSimple();
@@ -717,7 +718,7 @@ namespace Cep.Ekr.App
 
                             string titlePrilohy = string.Format(" Podanie {0}", idPodaniaPrilohy);
 
-                            if (IsOpened(titlePrilohy)) { frmPod.Dispose(); return; }
+                            if (IsOpened(titlePrilohy)) return;
 
                             // EKR submissions with attachments use their own detail type and
                             // setter. EKR2 submissions with attachments are copied into the plain
@@ -732,7 +733,7 @@ namespace Cep.Ekr.App
 
                             string title = string.Format(" Podanie {0}", idPodaniaPrilohy);
 
-                            if (IsOpened(title)) { frmPod.Dispose(); return; }
+                            if (IsOpened(title)) return;
 
                             Lorbenia.Cep.Ekr.Interface.Ekr2AttachmentsHistComService.DetailPodanieExternySystem reg = await Tools.WithSplashScreen(Task.Run(() => Communication.RegistrationWithAttachmentsGetEkr2(idPodaniaPrilohy)), this);
 
@@ -745,7 +746,6 @@ namespace Cep.Ekr.App
                     // Any other kind shows a notice and returns before the unused form is shown.
                     default:
                         Tools.ShowInfo("Nešpecifikovaný typ podania.");
-                        frmPod.Dispose();
                         return;
                 }
 
@@ -767,6 +767,11 @@ namespace Cep.Ekr.App
                 {
                     Tools.ShowError(ex.Message, "openDetail");
                 }
+            }
+            finally
+            {
+                if (frmPod?.Visible == false)
+                    frmPod.Dispose();
             }
         }
     }

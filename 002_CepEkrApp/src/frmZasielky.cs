@@ -583,9 +583,10 @@ namespace Cep.Ekr.App
         /// </summary>
         private async void openDetail()
         {
+            frmDetailPodaniaZasielky frmNew = null;
             try
             {
-                frmDetailPodaniaZasielky frmNew = new frmDetailPodaniaZasielky(direction);
+                frmNew = new frmDetailPodaniaZasielky(direction);
 
                 // Each branch casts the current row to the list type for its service. If the cast
                 // fails, for example when nothing is selected, the method returns without opening
@@ -606,7 +607,7 @@ namespace Cep.Ekr.App
                                     string title = $" Zásielka {idZasielky}";
                                     // If a detail window with the same title is already open, no
                                     // second one is created and the service is not called.
-                                    if (IsOpened(title)) { frmNew.Dispose(); return; }
+                                    if (IsOpened(title)) return;
 
                                     //Načítaj detail zásielky
                                     var cons = await Tools.WithSplashScreen(Task.Run(() => Communication.ConsignmentGet(
@@ -614,7 +615,7 @@ namespace Cep.Ekr.App
 
                                     frmNew.SetDetailZasielky(idZasielky, cons, $" Zásielka {idZasielky}");
                                 }
-                                else { frmNew.Dispose(); return; }
+                                else return;
                                 break;
                             case Direction.Ekr2:
                                 if (bsZasielky.Current is Lorbenia.Cep.Ekr.Interface.Ekr2HistComService.ZasielkaExternySystem ekr2Consignment && ekr2Consignment != null)
@@ -623,7 +624,7 @@ namespace Cep.Ekr.App
                                     string idZasielky = ekr2Consignment.ConsignmentIdentifier;
 
                                     string title = $" Zásielka {idZasielky}";
-                                    if (IsOpened(title)) { frmNew.Dispose(); return; }
+                                    if (IsOpened(title)) return;
 
                                     //Načítaj detail zásielky
                                     var ekr2Cons = await Tools.WithSplashScreen(Task.Run(() => Communication.ConsignmentGetEkr2(
@@ -637,7 +638,7 @@ namespace Cep.Ekr.App
 
                                     frmNew.SetDetailZasielky(idZasielky, cons, $" Zásielka {idZasielky}");
                                 }
-                                else { frmNew.Dispose(); return; }
+                                else return;
                                 break;
                             case Direction.eCommerce:
                                 if (bsZasielky.Current is Lorbenia.Cep.Ekr.Interface.ECommerceHistComService.ZasielkaExternySystem eCommerceConsignment && eCommerceConsignment != null)
@@ -646,7 +647,7 @@ namespace Cep.Ekr.App
                                     string idZasielky = eCommerceConsignment.ConsignmentIdentifier;
 
                                     string title = $" Zásielka {idZasielky}";
-                                    if (IsOpened(title)) { frmNew.Dispose(); return; }
+                                    if (IsOpened(title)) return;
 
                                     //Načítaj detail zásielky
                                     var eCommerceCons = await Tools.WithSplashScreen(Task.Run(() => Communication.ConsignmentGetECommerce(
@@ -657,7 +658,7 @@ namespace Cep.Ekr.App
 
                                     frmNew.SetDetailZasielky(idZasielky, cons, $" Zásielka {idZasielky}");
                                 }
-                                else { frmNew.Dispose(); return; }
+                                else return;
                                 break;
                         }
                         break;
@@ -672,7 +673,7 @@ namespace Cep.Ekr.App
                                     string idZasielkyPrilohy = consignmentPrilohy.ConsignmentIdentifier;
 
                                     string titlePrilohy = $" Zásielka {idZasielkyPrilohy}";
-                                    if (IsOpened(titlePrilohy)) { frmNew.Dispose(); return; }
+                                    if (IsOpened(titlePrilohy)) return;
 
                                     var consPrilohy = await Tools.WithSplashScreen(Task.Run(() => Communication.ConsignmentWithAttachmentsGet(
                                     idZasielkyPrilohy)), this);
@@ -682,7 +683,7 @@ namespace Cep.Ekr.App
                                     // as EKR2 plain consignments.
                                     frmNew.SetDetailZasielkySPrilohami(idZasielkyPrilohy, consPrilohy, $" Zásielka {idZasielkyPrilohy}");
                                 }
-                                else { frmNew.Dispose(); return; }
+                                else return;
                                 break;
                             case Direction.Ekr2:
                                 if (bsZasielky.Current is Lorbenia.Cep.Ekr.Interface.Ekr2AttachmentsHistComService.ZasielkaExternySystem ekr2Consignment && ekr2Consignment != null)
@@ -691,7 +692,7 @@ namespace Cep.Ekr.App
                                     string idZasielky = ekr2Consignment.ConsignmentIdentifier;
 
                                     string title = $" Zásielka {idZasielky}";
-                                    if (IsOpened(title)) { frmNew.Dispose(); return; }
+                                    if (IsOpened(title)) return;
 
                                     //Načítaj detail zásielky
                                     var ekr2Cons = await Tools.WithSplashScreen(Task.Run(() => Communication.ConsignmentWithAttachmentsGetEkr2(
@@ -702,18 +703,17 @@ namespace Cep.Ekr.App
 
                                     frmNew.SetDetailZasielky(idZasielky, cons, $" Zásielka {idZasielky}");
                                 }
-                                else { frmNew.Dispose(); return; }
+                                else return;
                                 break;
                         }
                         break;
                     default:
                         Tools.ShowInfo($"Nešpecifikovaný typ zásielky.");
-                        frmNew.Dispose();
                         return;
                 }
 
                 // The detail window is shown only after one of the branches has filled it. Every
-                // path that returns early disposes frmNew unshown.
+                // path that returns early leaves frmNew unshown, and the finally disposes it.
                 frmNew.MdiParent = MainDialog;
                 frmNew.Show();
             }
@@ -729,6 +729,11 @@ namespace Cep.Ekr.App
                 {
                     Tools.ShowError(e.Message, "openDetail");
                 }
+            }
+            finally
+            {
+                if (frmNew?.Visible == false)
+                    frmNew.Dispose();
             }
         }
     }
