@@ -751,7 +751,7 @@ namespace Cep.Ekr.App
 
                 // The detail window is parented to MainDialog, while the deliveries window uses
                 // this form's ParentForm.
-                frmPod.MdiParent = (Form)MainDialog;
+                frmPod.MdiParent = MainDialog;
                 frmPod.Show();
             }
             catch (Exception ex)
