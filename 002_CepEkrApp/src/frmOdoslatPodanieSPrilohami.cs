@@ -601,9 +601,9 @@ namespace Cep.Ekr.App
 
             // Both checks run before the results are combined. This way the attachment error and
             // the field errors appear together, instead of one hiding the other.
-            bool result1 = validatePrilohy();
-            bool result = dxValidationProvider.Validate();
-            return (result1 && result);
+            bool attachmentsValid = validatePrilohy();
+            bool fieldsValid = dxValidationProvider.Validate();
+            return (attachmentsValid && fieldsValid);
         }
 
         /// <summary>
