@@ -327,8 +327,8 @@ namespace Cep.Ekr.App
     {
       try
       {
-        // The code-list reload runs synchronously on the UI thread. The success message appears
-        // only if it returns without throwing.
+        // The code-list reload is async void: it returns at its first await and shows its own
+        // errors, so the success message below appears at once.
         this.NacitajCiselniky(true);
 
         this.SetStatusBar("Aktualizácia číselníkov prebehla v poriadku", 3000);
