@@ -140,7 +140,7 @@ namespace Lorbenia.Zep.DBridgeNet.Wrapper.Invokers
 
             int returnCode = (int)typeXadesSig.InvokeMember("AddObject", BindingFlags.InvokeMethod, null, activatorSig, parametersArray);
 
-            if (returnCode != 0)
+            if (returnCode != (int)ECode.CodeOk)
                 errorMessage = getErrorMessage();
 
             return returnCode;
@@ -185,7 +185,7 @@ namespace Lorbenia.Zep.DBridgeNet.Wrapper.Invokers
 
             int returnCode = (int)typeXadesSig.InvokeMember("AddObject", BindingFlags.InvokeMethod, null, activatorSig, parametersArray);
 
-            if (returnCode != 0)
+            if (returnCode != (int)ECode.CodeOk)
                 errorMessage = getErrorMessage();
 
             return returnCode;
