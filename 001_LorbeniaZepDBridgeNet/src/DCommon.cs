@@ -410,8 +410,8 @@ namespace Lorbenia.Zep.DBridgeNet
                             launcherWebSocket.Send(RpcProcessor.RpcMsgNamedParamsGenerator(helloMsg));
                             break;
                         case "dlauncher.launchStatus":
-                            var addr = message.Params["state"].ToString();
-                            switch (addr)
+                            var state = message.Params["state"].ToString();
+                            switch (state)
                             {
                                 case "starting":
                                     break;
