@@ -54,12 +54,15 @@ namespace DLauncher
                 {
                     UseShellExecute = false, RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true
                 };
-                Process.Start(start);
+                var process = Process.Start(start);
                 var until = DateTime.UtcNow.AddSeconds(4);
                 while (Server.Answering(port) == null)
                 {
                     if (DateTime.UtcNow > until)
                         return Fail("Server D.Launcher-a sa nespustil.", $"Port {port}, log {Server.LogPath}");
+                    // HttpListener.Start on Linux can crash when a ping arrives while it starts: start the server again.
+                    if (process.HasExited)
+                        process = Process.Start(start);
                     Thread.Sleep(100);
                 }
             }
